@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Obrotro.GroupPolicy.Accessors
+{
+    [RunInstaller(true)]
+    public class AccessorsTraceModule
+    {
+    }
+}
