@@ -65,16 +65,16 @@ namespace Obrotro.Cds.LegacyCbp.CBPTypes {
 
     /// <summary>Field number for the "Services" field.</summary>
     public const int ServicesFieldNumber = 2;
-    private static readonly pb::FieldCodec<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> _repeated_services_codec
-        = pb::FieldCodec.ForMessage(18, global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference.Parser);
-    private readonly pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> services_ = new pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference>();
+    private static readonly pb::FieldCodec<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> _repeated_services_codec
+        = pb::FieldCodec.ForMessage(18, global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference.Parser);
+    private readonly pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> services_ = new pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference>();
     /// <summary>
     /// Services associated with ids: If linuxvda is not the one providing the icons.
     /// If set to false, it is expected that the service can provide an icon using GetResourceDetails. Or, alternatively the controller
     /// may optimistically send a GetIconsReply with empty reply icons, if Linuxvda does not have any specific icons to provide.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> Services {
+    public pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> Services {
       get { return services_; }
     }
 

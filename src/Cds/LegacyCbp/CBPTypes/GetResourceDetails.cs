@@ -83,15 +83,15 @@ namespace Obrotro.Cds.LegacyCbp.CBPTypes {
 
     /// <summary>Field number for the "Services" field.</summary>
     public const int ServicesFieldNumber = 3;
-    private static readonly pb::FieldCodec<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> _repeated_services_codec
-        = pb::FieldCodec.ForMessage(26, global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference.Parser);
-    private readonly pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> services_ = new pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference>();
+    private static readonly pb::FieldCodec<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> _repeated_services_codec
+        = pb::FieldCodec.ForMessage(26, global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference.Parser);
+    private readonly pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> services_ = new pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference>();
     /// <summary>
     /// service(s) to be populated with all information about applications.  Either one of the two parameters can be set depending on the use case, the Controller
     /// will be strict and only perform what the message published contains.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ServiceReference> Services {
+    public pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ServiceReference> Services {
       get { return services_; }
     }
 
@@ -367,14 +367,14 @@ namespace Obrotro.Cds.LegacyCbp.CBPTypes {
 
     /// <summary>Field number for the "ConfiguredFtaList" field.</summary>
     public const int ConfiguredFtaListFieldNumber = 9;
-    private static readonly pb::FieldCodec<global::Obrotro.StackControlCallback.CallbackUseLib.ConfiguredFta> _repeated_configuredFtaList_codec
-        = pb::FieldCodec.ForMessage(74, global::Obrotro.StackControlCallback.CallbackUseLib.ConfiguredFta.Parser);
-    private readonly pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ConfiguredFta> configuredFtaList_ = new pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ConfiguredFta>();
+    private static readonly pb::FieldCodec<global::Obrotro.Cds.LegacyCbp.CBPTypes.ConfiguredFta> _repeated_configuredFtaList_codec
+        = pb::FieldCodec.ForMessage(74, global::Obrotro.Cds.LegacyCbp.CBPTypes.ConfiguredFta.Parser);
+    private readonly pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ConfiguredFta> configuredFtaList_ = new pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ConfiguredFta>();
     /// <summary>
     /// File type associations.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Obrotro.StackControlCallback.CallbackUseLib.ConfiguredFta> ConfiguredFtaList {
+    public pbc::RepeatedField<global::Obrotro.Cds.LegacyCbp.CBPTypes.ConfiguredFta> ConfiguredFtaList {
       get { return configuredFtaList_; }
     }
 
