@@ -19,7 +19,7 @@ namespace Obrotro.Cds.BrokerAgent.Accessors
             Settings = new AgentParametersAccessors();
 
             if (preload)
-                Settings.Caching = CacheSetting.Load;
+                Settings.Caching = CacheSetting.Preload;
 
             Settings.Init();
         }

@@ -23,7 +23,7 @@ namespace Obrotro.Cds.BrokerAgent.Accessors
             Settings = new SessionParametersAccessors();
             if (preload == true)
             {
-                Settings.Caching = CacheSetting.PreloadOnly;
+                Settings.Caching = CacheSetting.Preload;
             }
             Settings.Init();
         }

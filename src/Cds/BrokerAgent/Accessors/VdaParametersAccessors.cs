@@ -33,7 +33,7 @@ namespace Obrotro.Cds.BrokerAgent.Accessors
             {
                 // Preload any settings that might need to be used when there isn't an active
                 // user session.
-                Settings.Caching = CacheSetting.Load;
+                Settings.Caching = CacheSetting.Preload;
             }
             Settings.Init();
         }

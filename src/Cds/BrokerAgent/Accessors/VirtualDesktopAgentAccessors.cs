@@ -63,7 +63,7 @@ namespace Obrotro.Cds.BrokerAgent.Accessors
             {
                 // Caching is switched to load-ahead before Init so the choice is already in place
                 // when Init runs; without preload the value is not touched.
-                Settings.Caching = CacheSetting.LoadAheadSetting;
+                Settings.Caching = CacheSetting.Preload;
             }
 
             Settings.Init();

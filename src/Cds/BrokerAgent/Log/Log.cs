@@ -56,3 +56,7 @@ namespace Obrotro.Cds.BrokerAgent
         }
     }
 }
+
+namespace Obrotro.Diagnostics.Tracing
+{
+}
