@@ -65,14 +65,14 @@ namespace Obrotro.Cds.ADSupport
         {
             String mySidString = null;            
 
-            Pal.LdapSearch.ILdapSearch search = new Pal.LdapSearch.LdapProxy();
+            BrokerAgent.Pal.LdapSearch.ILdapSearch search = new BrokerAgent.Pal.LdapSearch.LdapProxy();
             // The filter puts the output of FindThisComputerDN, the fully qualified host name,
             // into dNSHostName; only the first objectSid value returned is used.
             IList<string> machineSid = search.Search("NONE", "(&(objectclass=computer)(dNSHostName=" + FindThisComputerDN() + "))", "objectSid");
             // With a null or empty result the method returns null.
             if (machineSid != null && machineSid.Count > 0)
                 mySidString = machineSid[0];
-            BrokerAgent.TraceInformation("FindThisComputerSid: found as {0}", mySidString);
+            BrokerAgent.Log.BrokerAgent.TraceInformation("FindThisComputerSid: found as {0}", mySidString);
 
             return mySidString;
         }

@@ -61,7 +61,7 @@ namespace Obrotro.Cds.ADSupport
 
         public void AddControllerToFarm(String controllerDn)
         {
-            BrokerAgent.TraceError("VDARegistryBasedFarm - AddControllerToFarm not implemented");
+            BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm - AddControllerToFarm not implemented");
             // The NotImplementedException is carried as the inner exception, so ComErrorCode on
             // the thrown exception is null; the same holds for the other throwing members below.
             throw new ADSupportException(ADSupportError.InvalidOperation, new NotImplementedException("Cannot add controllers to a registry-based farm"));
@@ -69,20 +69,20 @@ namespace Obrotro.Cds.ADSupport
 
         public void RemoveControllerFromFarm(String controllerDn)
         {
-            BrokerAgent.TraceError("VDARegistryBasedFarm - RemoveControllerFromFarm not implemented");
+            BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm - RemoveControllerFromFarm not implemented");
             throw new ADSupportException(ADSupportError.InvalidOperation, new NotImplementedException("Cannot remove controllers from a registry-based farm"));
         }
 
 
         public void UpdateControllerScp(String controllerDn, IList<RegistrarEndpointInfo> wcfEndpoints)
         {
-            BrokerAgent.TraceError("VDARegistryBasedFarm - UpdateControllerScp not implemented");
+            BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm - UpdateControllerScp not implemented");
             throw new ADSupportException(ADSupportError.InvalidOperation, new NotImplementedException("Cannot update controller SCP in a registry-based farm"));
         }
 
         public void DisableStaleScpsForCurrentController()
         {
-            BrokerAgent.TraceError("VDARegistryBasedFarm - DisableStaleScpsForCurrentController not implemented");
+            BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm - DisableStaleScpsForCurrentController not implemented");
             throw new ADSupportException(ADSupportError.InvalidOperation, new NotImplementedException("Cannot disable controllers SCP's in a registry-based farm"));
         }
 
@@ -93,7 +93,7 @@ namespace Obrotro.Cds.ADSupport
         {
             get 
             {
-                BrokerAgent.TraceError("VDARegistryBasedFarm - CurrentMachineDN not implemented");
+                BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm - CurrentMachineDN not implemented");
                 throw new ADSupportException(ADSupportError.InvalidOperation, new NotImplementedException("Cannot retrieve controllers CN in a registry-based farm"));
             }
         }
@@ -110,9 +110,9 @@ namespace Obrotro.Cds.ADSupport
             // Returns the stored list itself, so callers share one instance; before a successful
             // Initialize, or when no controller was found, the result is null rather than an empty
             // list.
-            BrokerAgent.TraceEntry("VDARegistryBasedFarm - FindControllers");
+            BrokerAgent.Log.BrokerAgent.TraceEntry("VDARegistryBasedFarm - FindControllers");
 
-            BrokerAgent.TraceExit("VDARegistryBasedFarm - FindControllers");
+            BrokerAgent.Log.BrokerAgent.TraceExit("VDARegistryBasedFarm - FindControllers");
 
             return m_ControllerInfoList;
         }
@@ -145,7 +145,7 @@ namespace Obrotro.Cds.ADSupport
             bool useCnameLookup, 
             bool cnameSuppressOrgFqdnLookup)
         {
-            BrokerAgent.TraceEntry("VDARegistryBasedFarm.Initialize");
+            BrokerAgent.Log.BrokerAgent.TraceEntry("VDARegistryBasedFarm.Initialize");
 
             // Stays null on every path and is passed to CreateControllerInfo as it is.
             List<SecurityIdentifier> hardcodedSIDs = null;
@@ -154,7 +154,7 @@ namespace Obrotro.Cds.ADSupport
             {
                 foreach (string ddc in ddcs)
                 {
-                    BrokerAgent.TraceInformation(string.Format(CultureInfo.InvariantCulture, "\t{0}", ddc));
+                    BrokerAgent.Log.BrokerAgent.TraceInformation(string.Format(CultureInfo.InvariantCulture, "\t{0}", ddc));
                 }
 
                 List<String> controllerList = new List<string>();
@@ -163,7 +163,7 @@ namespace Obrotro.Cds.ADSupport
                 // lookup; the SID strings themselves are not parsed here.
                 if (sids != null)
                 {
-                    BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - Found hard-coded list of SIDs: {0}", sids);
+                    BrokerAgent.Log.BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - Found hard-coded list of SIDs: {0}", sids);
                     controllerList.AddRange(ddcs);
                 }
                 else
@@ -178,7 +178,7 @@ namespace Obrotro.Cds.ADSupport
                             if (useCnameLookup)
                             {
                                 var hostEntry = System.Net.Dns.GetHostEntry(ddc);
-                                BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - Using CNAME Lookup: ddc {0} got dns {1}", ddc, hostEntry.HostName);
+                                BrokerAgent.Log.BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - Using CNAME Lookup: ddc {0} got dns {1}", ddc, hostEntry.HostName);
                                 // The canonical host name and every alias are added with no
                                 // duplicate check, so two configured names that resolve to the
                                 // same host add that host twice.
@@ -186,7 +186,7 @@ namespace Obrotro.Cds.ADSupport
                                 controllerList.AddRange(hostEntry.Aliases);
                                 foreach (string alias in hostEntry.Aliases)
                                 {
-                                    BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - ddc {0} got dns alias {1}", ddc, alias);
+                                    BrokerAgent.Log.BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - ddc {0} got dns alias {1}", ddc, alias);
                                 }
                             }
                         }
@@ -194,7 +194,7 @@ namespace Obrotro.Cds.ADSupport
                         {
                             // The lookup failure is logged and swallowed; the finally block
                             // decides whether the configured name still goes into the list.
-                            BrokerAgent.TraceError("VDARegistryBasedFarm.Initialize - Failed to find '{0}' in DNS; discarding from list. Exception: {1}", ddc, e);
+                            BrokerAgent.Log.BrokerAgent.TraceError("VDARegistryBasedFarm.Initialize - Failed to find '{0}' in DNS; discarding from list. Exception: {1}", ddc, e);
                         }
                         finally
                         {
@@ -205,7 +205,7 @@ namespace Obrotro.Cds.ADSupport
                             // without suppression and [ddc1.example.com] with it.
                             if (useCnameLookup && cnameSuppressOrgFqdnLookup)
                             {
-                                BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - CNameSuppressOrgFqdnLookup is set");
+                                BrokerAgent.Log.BrokerAgent.TraceInformation("VDARegistryBasedFarm.Initialize - CNameSuppressOrgFqdnLookup is set");
                             }
                             else
                             {
@@ -225,7 +225,7 @@ namespace Obrotro.Cds.ADSupport
                 CreateControllerInfo(controllerList, hardcodedSIDs, port);
             }
 
-            BrokerAgent.TraceExit("VDARegistryBasedFarm.Initialize");
+            BrokerAgent.Log.BrokerAgent.TraceExit("VDARegistryBasedFarm.Initialize");
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Obrotro.Cds.ADSupport
         {
             List<IAgentADControllerInfo> controllerInfo = new List<IAgentADControllerInfo>();
 
-            BrokerAgent.TraceInformation("Creating controller info for {0} controllers", controllers.Count);
+            BrokerAgent.Log.BrokerAgent.TraceInformation("Creating controller info for {0} controllers", controllers.Count);
             foreach (string controller in controllers)
             {
                 ADControllerInfo adControllerInfo = new ADControllerInfo();
@@ -258,7 +258,7 @@ namespace Obrotro.Cds.ADSupport
                 adControllerInfo.ControllerRegistrarInfo.Add(wcfEndpoint);
 
                 controllerInfo.Add(adControllerInfo);
-                BrokerAgent.TraceInformation("Adding controller to list: {0}, {1}, {2}",
+                BrokerAgent.Log.BrokerAgent.TraceInformation("Adding controller to list: {0}, {1}, {2}",
                                                         adControllerInfo.ControllerDns, adControllerInfo.ControllerName, adControllerInfo.ControllerRegistrarInfo[0].Address);
             }
 
