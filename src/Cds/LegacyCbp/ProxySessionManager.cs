@@ -121,7 +121,7 @@ namespace Obrotro.Cds.LegacyCbp
             return new Cbp.ReRegisterNowRequest();
         }
 
-        static public CBPTypes.SessionManagerReply Convert2ProtobufSessionManagerReply(Reply reply)
+        static public CBPTypes.SessionManagerReply Convert2ProtobufSessionManagerReply(Cbp.Reply reply)
         {
             if (reply == null)
                 return new CBPTypes.SessionManagerReply();
@@ -222,17 +222,17 @@ namespace Obrotro.Cds.LegacyCbp
             return response;
         }
 
-        static public Reply Disconnect(Cbp.SessionList sessions)
+        static public Cbp.Reply Disconnect(Cbp.SessionList sessions)
         {
             return ProxySessionManager.Manager.Disconnect(sessions);
         }
 
-        static public Reply LogOff(Cbp.SessionList sessions)
+        static public Cbp.Reply LogOff(Cbp.SessionList sessions)
         {
             return ProxySessionManager.Manager.LogOff(sessions);
         }
 
-        static public Reply SendMessage(Cbp.SessionList sessions, Cbp.Message message)
+        static public Cbp.Reply SendMessage(Cbp.SessionList sessions, Cbp.Message message)
         {
             return ProxySessionManager.Manager.SendMessage(sessions, message);
         }
@@ -252,17 +252,17 @@ namespace Obrotro.Cds.LegacyCbp
             return ProxySessionManager.Manager.ReRegisterNow(request);
         }
 
-        static public Reply StartRecording(Cbp.SessionList sessions, bool notifyUser)
+        static public Cbp.Reply StartRecording(Cbp.SessionList sessions, bool notifyUser)
         {
             return ProxySessionManager.Manager.StartRecording(sessions, notifyUser);
         }
 
-        static public Reply StopRecording(Cbp.SessionList sessions)
+        static public Cbp.Reply StopRecording(Cbp.SessionList sessions)
         {
             return ProxySessionManager.Manager.StopRecording(sessions);
         }
 
-        static public Reply GetRecordingStatus(Cbp.SessionList sessions)
+        static public Cbp.Reply GetRecordingStatus(Cbp.SessionList sessions)
         {
             return ProxySessionManager.Manager.GetRecordingStatus(sessions);
         }
