@@ -44,8 +44,8 @@ namespace Obrotro.Cds.LegacyCbp
 
         public static int INT_NULL = -12345;
         public static string STRING_NULL = "STRING_NULL";
-        public static string controllerSocketFile = @"/var/xdl/.cbpcontroller";
-        public static string workerSocketFile = @"/var/xdl/.cbpworker";
+        public static string controllerSocketFile = Environment.GetEnvironmentVariable("OBROTRO_CBP_CONTROLLER_SOCKET") ?? @"/var/xdl/.cbpcontroller";
+        public static string workerSocketFile = Environment.GetEnvironmentVariable("OBROTRO_CBP_WORKER_SOCKET") ?? @"/var/xdl/.cbpworker";
         // 5 Mb
         public static int MSG_LEN = 1024 * 1024 * 5;
 

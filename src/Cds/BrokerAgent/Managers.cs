@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+
+using Obrotro.Cds.BrokerAgent.Accessors;
+using Obrotro.Cds.Protocol.Cbp;
+using Obrotro.Cds.Protocol.Worker;
+using Obrotro.Cds.Util;
+using Obrotro.GroupPolicy.Accessors;
+
+namespace Obrotro.Cds.BrokerAgent
+{
+    /// <summary>The sessions the agent has prepared for the controller, by session key.</summary>
+    public static class AgentSessions
+    {
+        public static readonly ConcurrentDictionary<Guid, SessionData> Sessions = new ConcurrentDictionary<Guid, SessionData>();
+        public static readonly ConcurrentDictionary<Guid, string> LaunchTokens = new ConcurrentDictionary<Guid, string>();
+        private static long s_SequenceNumber;
+
+        public static long NextSequenceNumber()
+        {
+            return System.Threading.Interlocked.Increment(ref s_SequenceNumber);
+        }
+
+        /// <summary>Applies a change to the sessions a session list names; gives the names of those the agent does not hold.</summary>
+        public static IList<string> Apply(SessionList sessions, Action<SessionData> change)
+        {
+            var failed = new List<string>();
+            foreach (Guid key in sessions?.SessionKeys ?? new List<Guid>())
+            {
+                if (Sessions.TryGetValue(key, out SessionData session))
+                {
+                    change(session);
+                }
+                else
+                {
+                    failed.Add(key.ToString());
+                }
+            }
+            return failed;
+        }
+    }
+
+    /// <summary>Prepares this machine for the sessions the controller launches on it.</summary>
+    public class LaunchManager : ILaunch
+    {
+        public PrepareReply PrepareSession(PrepareRequest request)
+        {
+            if (request == null || request.SessionKey == Guid.Empty)
+            {
+                return new PrepareReply { Result = PrepareResult.Failed, Addresses = new List<Address>() };
+            }
+            AgentSessions.Sessions[request.SessionKey] = new SessionData
+            {
+                SessionKey = request.SessionKey,
+                SessionSharingKey = request.SessionSharingKey,
+                Protocol = request.Protocol,
+                IsBrokered = true,
+                ConnectionState = "Prepared",
+                DisplayUserName = request.UserName,
+                DisplayDomain = request.Domain,
+                IsAnonymous = request.IsAnonymous,
+                ConnectionMode = request.ConnectionMode,
+                TenantId = request.TenantId,
+                UserId = request.UserId,
+                Applications = new Dictionary<string, SessionApplication>()
+            };
+            AgentSessions.LaunchTokens[request.SessionKey] = request.LaunchToken;
+            string host = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" });
+            return new PrepareReply
+            {
+                Result = PrepareResult.Success,
+                Addresses = new List<Address> { new Address { AddressType = AddressType.FullyQualifiedDomainName, AddressValue = host, Ports = new List<int>() } }
+            };
+        }
+
+        public PrepareAppReply PrepareAppSession(PrepareAppRequest request)
+        {
+            return new PrepareAppReply { Result = request == null ? "Failed" : "Success", Addresses = new List<Address>() };
+        }
+
+        public CancelLaunchReply CancelLaunch(CancelLaunchRequest request)
+        {
+            foreach (var launch in AgentSessions.LaunchTokens.Where(l => request?.LaunchTokens?.Contains(l.Value) == true).ToList())
+            {
+                AgentSessions.LaunchTokens.TryRemove(launch.Key, out _);
+                AgentSessions.Sessions.TryRemove(launch.Key, out _);
+            }
+            return new CancelLaunchReply();
+        }
+
+        public RendezvousReply PrepareRendezvousSession(RendezvousRequest request)
+        {
+            bool valid = request != null && !string.IsNullOrEmpty(request.Token) && !string.IsNullOrEmpty(request.RendezvousFqdn);
+            return new RendezvousReply { Result = valid ? RendezvousResult.Success : RendezvousResult.Failed };
+        }
+    }
+
+    /// <summary>Takes the settings the controller sends after registration into the machine's VDA parameters.</summary>
+    public class ConfigurationManagerService : IConfiguration
+    {
+        public SetResult Set(SetRequest request)
+        {
+            WorkerSettings settings = request?.WorkerSettings;
+            if (settings == null)
+            {
+                return SetResult.InvalidFormat;
+            }
+            var writer = new LinuxPolicyWriter();
+            writer.SetSetting<IVdaParametersAccessors>("FarmName", settings.FarmName ?? "");
+            writer.SetSetting<IVdaParametersAccessors>("DesktopGroupName", settings.DesktopGroupName ?? "");
+            writer.SetSetting<IVdaParametersAccessors>("DesktopCatalogName", settings.DesktopCatalogName ?? "");
+            return SetResult.Success;
+        }
+    }
+
+    /// <summary>Acts on the agent's sessions for the controller.</summary>
+    public class SessionManager : ISessionManager
+    {
+        private static Reply Change(SessionList sessions, Action<SessionData> change)
+        {
+            IList<string> failed = AgentSessions.Apply(sessions, change);
+            return new Reply { Result = failed.Count == 0, Failed = failed };
+        }
+
+        public Reply Disconnect(SessionList sessions)
+        {
+            return Change(sessions, s => s.ConnectionState = "Disconnected");
+        }
+
+        public Reply LogOff(SessionList sessions)
+        {
+            return Change(sessions, s => AgentSessions.Sessions.TryRemove(s.SessionKey, out _));
+        }
+
+        public Reply SendMessage(SessionList sessions, Message message)
+        {
+            return Change(sessions, s => Log.BrokerAgent.TraceInformation("Message to {0}: {1}: {2}", s.SessionKey, message?.Title, message?.Text));
+        }
+
+        public RebootReply Reboot(RebootRequest request)
+        {
+            return new RebootReply { Success = false };
+        }
+
+        public SynchronousMessageResponseList ExecuteCommands(string serviceName, SynchronousMessageList messages)
+        {
+            return new SynchronousMessageResponseList
+            {
+                ResponseList = (messages?.MessageList ?? new List<SynchronousMessage>()).Select(m => new SynchronousMessageResponse
+                {
+                    Status = SuccessStatus.InvalidCommand,
+                    ErrorMessage = "No command " + m.CommandName + " for " + serviceName,
+                    GZippedMessage = new byte[0]
+                }).ToList()
+            };
+        }
+
+        public ReRegisterNowReply ReRegisterNow(ReRegisterNowRequest request)
+        {
+            return new ReRegisterNowReply { Success = false };
+        }
+
+        public Reply StartRecording(SessionList sessions, bool notifyUser)
+        {
+            return Change(sessions, s => { });
+        }
+
+        public Reply StopRecording(SessionList sessions)
+        {
+            return Change(sessions, s => { });
+        }
+
+        public Reply GetRecordingStatus(SessionList sessions)
+        {
+            return new Reply { Result = true, RecordingStatus = false, Failed = AgentSessions.Apply(sessions, s => { }) };
+        }
+    }
+
+    /// <summary>Answers the controller's queries for VDA parameters (CBP v1).</summary>
+    public class QueryManagerCBPv1 : IDynamicDataQuery
+    {
+        public GetReply Get(GetRequest request)
+        {
+            IVdaParametersAccessors vda = new LinuxPolicySettingsFactory().CreateVdaParametersAccessors(LockSetting.Default, CacheSetting.Default);
+            var properties = new List<KeyValuePair<string, string>>();
+            foreach (string name in request?.Query?.Properties ?? new List<string>())
+            {
+                var property = typeof(IVdaParametersAccessors).GetProperty(name);
+                properties.Add(new KeyValuePair<string, string>(name, property == null ? null : Convert.ToString(property.GetValue(vda))));
+            }
+            return new GetReply { Timestamp = DateTime.UtcNow.ToString("O"), Properties = properties };
+        }
+    }
+
+    /// <summary>Answers the controller's queries for sessions, users and applications (CBP v1.5).</summary>
+    public class QueryManagerCBPv1_5 : IQueryAgent
+    {
+        public QueryAllSessionsReply QueryAllSessions(QueryAllSessionsRequest request)
+        {
+            return new QueryAllSessionsReply
+            {
+                QueryResult = "Success",
+                SequenceNumber = AgentSessions.NextSequenceNumber(),
+                SessionData = AgentSessions.Sessions.Values.ToList(),
+                RdsCals = new Dictionary<int, byte[]>()
+            };
+        }
+
+        public QueryUsersReply QueryUsers(QueryUsersRequest request)
+        {
+            var users = (request?.SessionKeys ?? new List<Guid>())
+                .Where(AgentSessions.Sessions.ContainsKey)
+                .Select(key => AgentSessions.Sessions[key].DisplayDomain + "\\" + AgentSessions.Sessions[key].DisplayUserName);
+            return new QueryUsersReply { QueryResult = string.Join(";", users) };
+        }
+
+        public QueryAllFtasReply QueryAllFtas(QueryAllFtasRequest request)
+        {
+            return new QueryAllFtasReply { Extensions = new List<FtaExtension>() };
+        }
+
+        public QueryAllStartMenuShortcutsReply QueryAllStartMenuShortcuts(QueryAllStartMenuShortcutsRequest request)
+        {
+            return new QueryAllStartMenuShortcutsReply { Shortcuts = new List<StartMenuShortcut>() };
+        }
+
+        public QueryStartMenuShortcutIconReply QueryStartMenuShortcutIcon(QueryStartMenuShortcutIconRequest request)
+        {
+            return new QueryStartMenuShortcutIconReply { Icon = new byte[0] };
+        }
+    }
+}
