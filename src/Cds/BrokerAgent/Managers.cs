@@ -64,6 +64,8 @@ namespace Obrotro.Cds.BrokerAgent
                 ConnectionMode = request.ConnectionMode,
                 TenantId = request.TenantId,
                 UserId = request.UserId,
+                ClientIp = System.Net.IPAddress.Any,
+                ConnectedViaIp = System.Net.IPAddress.Any,
                 Applications = new Dictionary<string, SessionApplication>()
             };
             AgentSessions.LaunchTokens[request.SessionKey] = request.LaunchToken;
@@ -188,7 +190,10 @@ namespace Obrotro.Cds.BrokerAgent
             foreach (string name in request?.Query?.Properties ?? new List<string>())
             {
                 var property = typeof(IVdaParametersAccessors).GetProperty(name);
-                properties.Add(new KeyValuePair<string, string>(name, property == null ? null : Convert.ToString(property.GetValue(vda))));
+                if (property != null)
+                {
+                    properties.Add(new KeyValuePair<string, string>(name, Convert.ToString(property.GetValue(vda))));
+                }
             }
             return new GetReply { Timestamp = DateTime.UtcNow.ToString("O"), Properties = properties };
         }

@@ -140,7 +140,7 @@ namespace Obrotro.Cds.LegacyCbp {
                 DisableAnonymousAutoLogoff = pbRequest.DisableAnonymousAutoLogoff,
                 TenantId = ProtobufCommon.Convert2CBPGuid(pbRequest.TenantId)
             };
-            request.UserId = ProtobufCommon.Convert2CBPString(request.UserId);
+            request.UserId = ProtobufCommon.Convert2CBPString(pbRequest.UserId);
             request.SessionData = ProtobufCommon.Convert2CBPListOfPairOfStringString(pbRequest.SessionData);
             request.UserToken = ProtobufCommon.Convert2CBPString(pbRequest.UserToken);
             return request;

@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Net.Sockets;
+using Obrotro.Cds.LegacyCbp;
+using Xunit;
+using CBPTypes = Obrotro.Cds.LegacyCbp.CBPTypes;
+
+namespace Obrotro.BrokerAgent.Tests
+{
+    /// <summary>The agent's CBP services, called over the worker socket as the broker calls them.</summary>
+    public class CbpServiceTests
+    {
+        internal static CBPTypes.Guid Prepare(string user)
+        {
+            var key = new CBPTypes.Guid { Value = Guid.NewGuid().ToString() };
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.Ilaunch, CBPTypes.WorkerMethod.PrepareSession, new CBPTypes.PrepareRequest
+            {
+                SessionKey = key,
+                TenantId = new CBPTypes.Guid { Value = Guid.Empty.ToString() },
+                UserName = user,
+                Domain = "CORP",
+                UserId = user + "-id",
+                LaunchToken = user + "-token",
+                Protocol = "HDX"
+            }, CBPTypes.PrepareReply.Parser);
+            Assert.Equal(CBPTypes.PrepareResult.SuccessPrepareResult, reply.Result);
+            Assert.NotEmpty(reply.Addresses[0].AddressValue);
+            return key;
+        }
+
+        private static CBPTypes.SessionData Session(CBPTypes.Guid key)
+        {
+            var sessions = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryAllSessions,
+                new CBPTypes.QueryAllSessionsRequest(), CBPTypes.QueryAllSessionsReply.Parser);
+            return sessions.SessionData.SingleOrDefault(s => s.SessionKey.Value == key.Value);
+        }
+
+        [Fact]
+        public void PreparedSessionIsQueriedWithItsUserUntilItsLaunchIsCancelled()
+        {
+            var key = Prepare("alice");
+            Assert.Equal("alice-id", Session(key).UserId);
+            var users = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryUsers,
+                new CBPTypes.QueryUsersRequest { SessionKeys = { key } }, CBPTypes.QueryUsersReply.Parser);
+            Assert.Equal(@"CORP\alice", users.QueryResult);
+
+            RunningAgent.Call(CBPTypes.WorkerInterface.Ilaunch, CBPTypes.WorkerMethod.CancelLaunch,
+                new CBPTypes.CancelLaunchRequest { LaunchTokens = { "alice-token" } }, CBPTypes.CancelLaunchReply.Parser);
+            Assert.Null(Session(key));
+        }
+
+        [Fact]
+        public void SessionManagerDisconnectsKnownSessionsAndNamesTheUnknown()
+        {
+            var key = Prepare("bob");
+            var unknown = new CBPTypes.Guid { Value = Guid.NewGuid().ToString() };
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.DisconnectWorker,
+                new CBPTypes.SessionList { SessionKeys = { key, unknown } }, CBPTypes.SessionManagerReply.Parser);
+            Assert.Equal(new[] { unknown.Value }, reply.Failed);
+            Assert.Equal("Disconnected", Session(key).ConnectionState);
+        }
+
+        [Fact]
+        public void ConfigurationSetIsReadBackThroughDynamicDataQuery()
+        {
+            var set = RunningAgent.Call(CBPTypes.WorkerInterface.Iconfiguration, CBPTypes.WorkerMethod.Set, new CBPTypes.SetRequest
+            {
+                WorkerSettings = new CBPTypes.WorkerSettings
+                {
+                    FarmName = "Second site",
+                    DesktopGroupName = "Second group",
+                    DesktopTypeUuid = new CBPTypes.Guid { Value = Guid.Empty.ToString() },
+                    BrokerVersion = new CBPTypes.Version { Major = 1 }
+                }
+            }, CBPTypes.SetResultMsg.Parser);
+            Assert.Equal(CBPTypes.SetResult.SuccessSetResult, set.Result);
+
+            var get = RunningAgent.Call(CBPTypes.WorkerInterface.IdynamicDataQuery, CBPTypes.WorkerMethod.Get,
+                new CBPTypes.GetRequest { Query = new CBPTypes.QueryExpression { Properties = { "FarmName", "NoSuchProperty" } } }, CBPTypes.GetReply.Parser);
+            Assert.Equal("Second site", get.Properties.Single(p => p.Key == "FarmName").Value);
+            Assert.DoesNotContain(get.Properties, p => p.Key == "NoSuchProperty");
+        }
+
+        [Fact]
+        public void SetWithoutWorkerSettingsIsRefusedAsInvalidFormat()
+        {
+            var set = RunningAgent.Call(CBPTypes.WorkerInterface.Iconfiguration, CBPTypes.WorkerMethod.Set,
+                new CBPTypes.SetRequest { ControllerCapabilities = { "NoWorkerSettings" } }, CBPTypes.SetResultMsg.Parser);
+            Assert.Equal(CBPTypes.SetResult.InvalidFormat, set.Result);
+        }
+
+        [Fact]
+        public void PeerThatClosesTheSocketLeavesTheAgentServing()
+        {
+            _ = RunningAgent.Agent;
+            using (var socket = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.IP))
+            {
+                socket.Connect(new UnixDomainSocketEndPoint(ProtobufCommon.workerSocketFile));
+                socket.Shutdown(SocketShutdown.Both);
+            }
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryAllStartMenuShortcuts,
+                new CBPTypes.QueryAllStartMenuShortcutsRequest(), CBPTypes.QueryAllStartMenuShortcutsReply.Parser);
+            Assert.NotNull(reply);
+        }
+    }
+}
