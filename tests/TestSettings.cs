@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 
+// Some tests make the controller stand-in refuse or point the agent elsewhere for a moment.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Obrotro.BrokerAgent.Tests
 {
     internal static class TestSettings

@@ -82,6 +82,11 @@ namespace Obrotro.Stubs.Controller
                     var reply = new Reply { Result = accepted, RejectionCode = accepted ? "" : "Refused", HeartbeatPeriod = 60, SiteGuid = new Guid { Value = m_SiteGuid.ToString() } };
                     if (accepted)
                     {
+                        // The controller services the agent reports to, all on this controller socket.
+                        foreach (string contract in new[] { "INotifyBroker", "ITicketing", "IDynamicDataSink" })
+                        {
+                            reply.Services.Add(new ServiceReference { Endpoints = { new EndpointReference { Address = ProtobufCommon.controllerSocketFile, Binding = "cbp", Contract = contract } } });
+                        }
                         // The settings of the machine's desktop group, named after the machine.
                         reply.SetRequest = new SetRequest
                         {
@@ -116,7 +121,9 @@ namespace Obrotro.Stubs.Controller
                 default:
                     if (message.Interface == ControllerInterface.InotifyBroker)
                     {
-                        summary = "registered=" + !m_Registered.IsEmpty + " " + data.Length + " bytes";
+                        IMessage session = message.Method == ControllerMethod.DisconnectController ? DisconnectRequest.Parser.ParseFrom(data)
+                            : message.Method == ControllerMethod.Terminated ? TerminatedRequest.Parser.ParseFrom(data) : null;
+                        summary = "registered=" + !m_Registered.IsEmpty + " " + (session?.ToString() ?? data.Length + " bytes");
                         return new NotifyBrokerReply { Result = !m_Registered.IsEmpty };
                     }
                     summary = "not handled";

@@ -92,6 +92,7 @@ namespace Obrotro.Cds.BrokerAgent
         {
             m_OS = os;
             m_LegacyCbp = legacyCbp;
+            AgentSessions.LegacyCbp = legacyCbp;
             m_PolicyWriter = policyWriter;
             m_PolicySettingsFactory = policySettingsFactory;
             m_StartServices = startServices;
@@ -164,6 +165,7 @@ namespace Obrotro.Cds.BrokerAgent
                     if (reply != null && reply.Result)
                     {
                         State = BrokerAgentState.Registered;
+                        AgentSessions.ControllerServices = reply.Services;
                         if (reply.SetRequest != null)
                         {
                             new ConfigurationManagerService().Set(reply.SetRequest);

@@ -5,6 +5,8 @@ using System.Linq;
 
 using Obrotro.Cds.BrokerAgent.Accessors;
 using Obrotro.Cds.Protocol.Cbp;
+using Obrotro.Cds.Protocol.Controller;
+using Obrotro.Cds.Protocol.ServiceContract;
 using Obrotro.Cds.Protocol.Worker;
 using Obrotro.Cds.Util;
 using Obrotro.GroupPolicy.Accessors;
@@ -17,6 +19,20 @@ namespace Obrotro.Cds.BrokerAgent
         public static readonly ConcurrentDictionary<Guid, SessionData> Sessions = new ConcurrentDictionary<Guid, SessionData>();
         public static readonly ConcurrentDictionary<Guid, string> LaunchTokens = new ConcurrentDictionary<Guid, string>();
         private static long s_SequenceNumber;
+
+        /// <summary>The agent's channel to the controller, and the controller services its registration reply named.</summary>
+        public static ILegacyCbp LegacyCbp { get; set; }
+        public static IList<ServiceReference> ControllerServices { get; set; }
+
+        /// <summary>Tells the controller the agent registered with of a session change.</summary>
+        public static void NotifyBroker(Func<INotifyBroker, NotifyBrokerReply> notify)
+        {
+            INotifyBroker broker = ControllerServices == null ? null : LegacyCbp?.AttemptConnection<INotifyBroker>(ControllerServices);
+            if (broker != null)
+            {
+                notify(broker);
+            }
+        }
 
         public static long NextSequenceNumber()
         {
@@ -128,12 +144,33 @@ namespace Obrotro.Cds.BrokerAgent
 
         public Reply Disconnect(SessionList sessions)
         {
-            return Change(sessions, s => s.ConnectionState = "Disconnected");
+            return Change(sessions, s =>
+            {
+                s.ConnectionState = "Disconnected";
+                AgentSessions.NotifyBroker(broker => broker.Disconnect(new DisconnectRequest
+                {
+                    WorkerId = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
+                    SequenceNumber = AgentSessions.NextSequenceNumber(),
+                    Timestamp = DateTime.UtcNow,
+                    SessionKey = s.SessionKey
+                }));
+            });
         }
 
         public Reply LogOff(SessionList sessions)
         {
-            return Change(sessions, s => AgentSessions.Sessions.TryRemove(s.SessionKey, out _));
+            return Change(sessions, s =>
+            {
+                AgentSessions.Sessions.TryRemove(s.SessionKey, out _);
+                AgentSessions.NotifyBroker(broker => broker.Terminated(new TerminatedRequest
+                {
+                    WorkerId = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
+                    SequenceNumber = AgentSessions.NextSequenceNumber(),
+                    Timestamp = DateTime.UtcNow,
+                    SessionKey = s.SessionKey,
+                    TerminatedReason = sessions.Reason
+                }));
+            });
         }
 
         public Reply SendMessage(SessionList sessions, Message message)
@@ -195,7 +232,20 @@ namespace Obrotro.Cds.BrokerAgent
                     properties.Add(new KeyValuePair<string, string>(name, Convert.ToString(property.GetValue(vda))));
                 }
             }
-            return new GetReply { Timestamp = DateTime.UtcNow.ToString("O"), Properties = properties };
+            var reply = new GetReply { Timestamp = DateTime.UtcNow.ToString("O"), Properties = properties };
+            // A query that names sink services gets its answer pushed to the sink as well.
+            if (request?.SinkServices?.Count > 0)
+            {
+                AgentSessions.LegacyCbp?.AttemptConnection<IDynamicDataSink>(request.SinkServices)?.Notify(new NotifyRequest
+                {
+                    QueryId = request.QueryId,
+                    ControllerData = request.ControllerData,
+                    TimeStamp = reply.Timestamp,
+                    PreviousTimeStamp = request.StartFromTimestamp,
+                    Properties = properties
+                });
+            }
+            return reply;
         }
     }
 
