@@ -8,6 +8,7 @@ using Obrotro.Cds.Protocol.Controller;
 using Obrotro.Cds.ADSupport;
 using Obrotro.Cds.BrokerAgent.Cde.Events;
 using Obrotro.Cds.BrokerAgent.WMI;
+using Obrotro.Cds.BrokerAgent.Pal.Registry;
 using Obrotro.GroupPolicy.Accessors;
 using Xunit;
 using CBPTypes = Obrotro.Cds.LegacyCbp.CBPTypes;
@@ -70,7 +71,7 @@ namespace Obrotro.BrokerAgent.Tests
         }
 
         [Fact]
-        public void RefusingOrUnreachableControllerLeavesTheAgentUnregistered()
+        public void RefusingUnreachableOrMissingControllerLeavesTheAgentUnregistered()
         {
             _ = RunningAgent.Agent;
             var agent = new global::Obrotro.Cds.BrokerAgent.BrokerAgent(BrokerAgentOS.Linux, null, null, null, new JavaProxy(), null, null, null, null,
@@ -89,6 +90,13 @@ namespace Obrotro.BrokerAgent.Tests
             ProtobufCommon.controllerSocketFile = controllerSocket + ".unreachable";
             try { agent.Start(); } finally { ProtobufCommon.controllerSocketFile = controllerSocket; }
             Assert.Equal(BrokerAgentState.Active, agent.State);
+
+            var farm = new Registry().LocalMachine.OpenSubkey(@"Software\Policies\Obrotro\VirtualDesktopAgent");
+            seen = RunningAgent.Controller.Calls.Count;
+            farm.SetValue("ListOfDDCs", "");
+            try { agent.Start(); } finally { farm.SetValue("ListOfDDCs", "controller.test"); }
+            Assert.Equal(BrokerAgentState.Active, agent.State);
+            Assert.Null(CallAfter(seen, "Iregistrar.Register"));
         }
     }
 }

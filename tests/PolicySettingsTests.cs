@@ -1,4 +1,5 @@
 using Obrotro.Cds.BrokerAgent.Accessors;
+using System.Collections.Generic;
 using Obrotro.GroupPolicy.Accessors;
 using Xunit;
 
@@ -16,6 +17,28 @@ namespace Obrotro.BrokerAgent.Tests
             IVdaParametersAccessors vda = new LinuxPolicySettingsFactory().CreateVdaParametersAccessors(LockSetting.Default, CacheSetting.Default);
             Assert.Equal(RegisteredValues.Registered, vda.Registered);
             Assert.Equal(CbpVersionEnum.CBPv1_5, vda.CbpVersion);
+        }
+
+        [Fact]
+        public void CachedSettingKeepsItsValueUntilRereadAndALockedOneKeepsItsDefault()
+        {
+            var writer = new LinuxPolicyWriter();
+            writer.SetSetting<IVdaParametersAccessors>("ProductEdition", "PLT");
+            using (var locked = new VdaParametersAccessors(LockSetting.User, CacheSetting.NoCache))
+                Assert.Equal("", locked.ProductEdition);
+
+            using (var vda = new VdaParametersAccessors(LockSetting.None, CacheSetting.Cache))
+            {
+                Assert.Equal("PLT", vda.ProductEdition);
+                var changed = new List<string>();
+                vda.PropertyChangeCompleted += (sender, args) => changed.AddRange(args.PropertiesChanged);
+
+                writer.SetSetting<IVdaParametersAccessors>("ProductEdition", "ENT");
+                Assert.Equal("PLT", vda.ProductEdition);
+                writer.RereadSettings(vda);
+                Assert.Equal("ENT", vda.ProductEdition);
+                Assert.Equal(new[] { "ProductEdition" }, changed);
+            }
         }
     }
 }
