@@ -9,7 +9,11 @@ namespace Obrotro.BrokerAgent.Tests
 {
     internal static class TestSettings
     {
-        /// <summary>Points the agent's registry store and CBP sockets at files of this test run.</summary>
+        /// <summary>Points the agent's registry store, CBP sockets and stack tap at files of this test run, and at the stack library stand-in.</summary>
+        /// <summary>The stack library stand-in reads its tap path from the native environment.</summary>
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int setenv(string name, string value, int overwrite);
+
         [ModuleInitializer]
         internal static void Init()
         {
@@ -17,6 +21,9 @@ namespace Obrotro.BrokerAgent.Tests
             Environment.SetEnvironmentVariable("OBROTRO_REGISTRY_FILE", prefix + ".registry");
             Environment.SetEnvironmentVariable("OBROTRO_CBP_WORKER_SOCKET", prefix + ".worker");
             Environment.SetEnvironmentVariable("OBROTRO_CBP_CONTROLLER_SOCKET", prefix + ".controller");
+            Environment.SetEnvironmentVariable("OBROTRO_ISAC_TAP", prefix + ".isac");
+            setenv("OBROTRO_ISAC_TAP", prefix + ".isac", 1);
+            Environment.SetEnvironmentVariable("OBROTRO_ISAC_LIB", Path.Combine(AppContext.BaseDirectory, "../../../../stubs/Isac/bin/libisacs.so"));
         }
     }
 }

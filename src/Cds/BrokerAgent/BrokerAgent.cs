@@ -76,6 +76,7 @@ namespace Obrotro.Cds.BrokerAgent
         private readonly IBrokerAgentCdeEvents m_CdeEvents;
         private readonly IObrotroWmiObjectFactory m_WmiObjectFactory;
         private readonly IWmiHelper m_WmiHelper;
+        private readonly IIsacSettingsFactory m_IsacSettingsFactory;
         private readonly List<ServiceReference> m_Services = new List<ServiceReference>();
 
         public BrokerAgent(BrokerAgentOS os, IRegistry registry, IRegistryFactory registryFactory, ILdapSearch ldapSearch,
@@ -100,6 +101,7 @@ namespace Obrotro.Cds.BrokerAgent
             m_CdeEvents = cdeEvents;
             m_WmiObjectFactory = wmiObjectFactory;
             m_WmiHelper = wmiHelper;
+            m_IsacSettingsFactory = isacSettingsFactory;
         }
 
         public BrokerAgentState State { get; private set; } = BrokerAgentState.Stopped;
@@ -118,6 +120,7 @@ namespace Obrotro.Cds.BrokerAgent
             if (State == BrokerAgentState.Active)
             {
                 Register();
+                StackManager.Start(m_IsacSettingsFactory);
             }
             Log.BrokerAgent.TraceInformation("BrokerAgent.Start: started on {0}, controller port {1}, state {2}",
                 AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }), GetControllerPortNumber(), State);

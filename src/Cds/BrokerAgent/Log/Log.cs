@@ -37,6 +37,15 @@ namespace Obrotro.Cds.BrokerAgent.Log
     public class CBP : Obrotro.Log.CBP { }
 
     public class CBPDebug : Obrotro.Log.CBPDebug { }
+
+    public static class AgentTraceSupportMethods
+    {
+        /// <summary>The browser name as a trace shows it; a desktop launch names none.</summary>
+        public static string TraceBrowserName(string browserName)
+        {
+            return string.IsNullOrEmpty(browserName) ? "(desktop)" : browserName;
+        }
+    }
 }
 
 namespace Obrotro.Cds.BrokerAgent
