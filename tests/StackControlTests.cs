@@ -55,7 +55,7 @@ namespace Obrotro.BrokerAgent.Tests
         }
 
         [Fact]
-        public void ValidatedConnectionsSessionEventsReachTheSessionManagerAndTheController()
+        public void ValidatedConnectionLaunchesItsAppAndItsEventsReachTheSessionManagerAndTheController()
         {
             string key = CbpServiceTests.Prepare("dave").Value;
             using (var stack = new Stack())
@@ -66,6 +66,7 @@ namespace Obrotro.BrokerAgent.Tests
 
                 Assert.Equal("OK", stack.Send("EVENT " + key + " 0 0"));
                 Assert.NotNull(CallAfter(seen, "InotifyBroker.Logon registered=True"));
+                Assert.Equal("APP /usr/bin/gedit ", stack.Send("APP " + key + " Gedit"));
                 Assert.Equal("OK", stack.Send("EVENT " + key + " 3 1"));
                 Assert.Contains(key, CallAfter(seen, "InotifyBroker.Terminated registered=True"));
                 Assert.False(AgentSessions.Sessions.ContainsKey(Guid.Parse(key)));

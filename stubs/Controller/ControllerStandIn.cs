@@ -114,6 +114,14 @@ namespace Obrotro.Stubs.Controller
                     bool allow = validate.Ticket != null && validate.Ticket.Data.Length > 0;
                     summary = "ticket=" + validate.Ticket?.Data + " " + (allow ? "Allow" : "Deny");
                     return new ValidateReply { ValidateResult = allow ? ValidateResult.Allow : ValidateResult.Deny };
+                case ControllerMethod.ValidateApp:
+                    var app = ValidateAppRequest.Parser.ParseFrom(data);
+                    // A registered worker's application is run from /usr/bin under its browser name.
+                    bool published = m_Registered.ContainsKey(app.WorkerId) && app.BrowserName.Length > 0;
+                    summary = app.BrowserName + " published=" + published;
+                    return published
+                        ? new ValidateAppReply { ValidateAppResult = "Success", AppLaunchInfo = new AppLaunchInfo { DisplayName = app.BrowserName, CommandLineExecutable = "/usr/bin/" + app.BrowserName.ToLowerInvariant(), CommandLineArguments = "", WorkingDirectory = "/", CpuPriorityLevel = "0" } }
+                        : new ValidateAppReply { ValidateAppResult = "Failed" };
                 case ControllerMethod.Notify:
                     var notify = NotifyRequest.Parser.ParseFrom(data);
                     summary = notify.ToString();
