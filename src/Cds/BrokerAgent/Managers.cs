@@ -24,10 +24,22 @@ namespace Obrotro.Cds.BrokerAgent
         public static ILegacyCbp LegacyCbp { get; set; }
         public static IList<ServiceReference> ControllerServices { get; set; }
 
+        /// <summary>The machine's name, as the agent names itself to the controller.</summary>
+        public static string WorkerId
+        {
+            get { return AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }); }
+        }
+
+        /// <summary>A controller service the registration reply named, or null while the agent is not registered.</summary>
+        public static T Controller<T>() where T : class
+        {
+            return ControllerServices == null ? null : LegacyCbp?.AttemptConnection<T>(ControllerServices);
+        }
+
         /// <summary>Tells the controller the agent registered with of a session change.</summary>
         public static void NotifyBroker(Func<INotifyBroker, NotifyBrokerReply> notify)
         {
-            INotifyBroker broker = ControllerServices == null ? null : LegacyCbp?.AttemptConnection<INotifyBroker>(ControllerServices);
+            INotifyBroker broker = Controller<INotifyBroker>();
             if (broker != null)
             {
                 notify(broker);
@@ -149,7 +161,7 @@ namespace Obrotro.Cds.BrokerAgent
                 s.ConnectionState = "Disconnected";
                 AgentSessions.NotifyBroker(broker => broker.Disconnect(new DisconnectRequest
                 {
-                    WorkerId = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
+                    WorkerId = AgentSessions.WorkerId,
                     SequenceNumber = AgentSessions.NextSequenceNumber(),
                     Timestamp = DateTime.UtcNow,
                     SessionKey = s.SessionKey
@@ -164,7 +176,7 @@ namespace Obrotro.Cds.BrokerAgent
                 AgentSessions.Sessions.TryRemove(s.SessionKey, out _);
                 AgentSessions.NotifyBroker(broker => broker.Terminated(new TerminatedRequest
                 {
-                    WorkerId = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
+                    WorkerId = AgentSessions.WorkerId,
                     SequenceNumber = AgentSessions.NextSequenceNumber(),
                     Timestamp = DateTime.UtcNow,
                     SessionKey = s.SessionKey,

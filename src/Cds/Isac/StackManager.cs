@@ -6,7 +6,6 @@ using System.Threading;
 using Obrotro.Cds.BrokerAgent;
 using Obrotro.Cds.Protocol.Cbp;
 using Obrotro.Cds.Protocol.Controller;
-using Obrotro.Cds.Util;
 using Obrotro.StackControlCallback;
 using AppLaunchInfo = Obrotro.StackControlCallback.AppLaunchInfo;
 
@@ -43,16 +42,6 @@ namespace Obrotro.Cds.Isac
             }) { Name = "Stack Control", IsBackground = true }.Start();
         }
 
-        private static string WorkerId
-        {
-            get { return AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }); }
-        }
-
-        private static ITicketing Ticketing
-        {
-            get { return AgentSessions.ControllerServices == null ? null : AgentSessions.LegacyCbp?.AttemptConnection<ITicketing>(AgentSessions.ControllerServices); }
-        }
-
         public ValidationResult ValidateConnection(ConnectionDetails details)
         {
             return ValidateConnection3(details);
@@ -73,9 +62,9 @@ namespace Obrotro.Cds.Isac
                     continue;
                 }
                 AgentSessions.LaunchTokens.TryGetValue(sessionKey, out string launchToken);
-                ValidateReply reply = Ticketing?.Validate(new ValidateRequest
+                ValidateReply reply = AgentSessions.Controller<ITicketing>()?.Validate(new ValidateRequest
                 {
-                    WorkerId = WorkerId,
+                    WorkerId = AgentSessions.WorkerId,
                     SessionKey = sessionKey,
                     LaunchToken = launchToken ?? "",
                     ConnectionMode = session.ConnectionMode ?? "",
@@ -116,7 +105,7 @@ namespace Obrotro.Cds.Isac
         /// <summary>The launch details the controller gives for a published application, or null when it knows none.</summary>
         public AppLaunchInfo2 GetAppLaunchInfo2(string browserName)
         {
-            Protocol.Cbp.AppLaunchInfo info = Ticketing?.ValidateApp(new ValidateAppRequest { WorkerId = WorkerId, BrowserName = browserName })?.AppLaunchInfo;
+            Protocol.Cbp.AppLaunchInfo info = AgentSessions.Controller<ITicketing>()?.ValidateApp(new ValidateAppRequest { WorkerId = AgentSessions.WorkerId, BrowserName = browserName })?.AppLaunchInfo;
             if (info == null)
             {
                 return null;
@@ -153,7 +142,7 @@ namespace Obrotro.Cds.Isac
                     session.LogonTime = DateTime.UtcNow;
                     AgentSessions.NotifyBroker(broker => broker.Logon(new LogonRequest
                     {
-                        WorkerId = WorkerId, SequenceNumber = AgentSessions.NextSequenceNumber(), Timestamp = DateTime.UtcNow,
+                        WorkerId = AgentSessions.WorkerId, SequenceNumber = AgentSessions.NextSequenceNumber(), Timestamp = DateTime.UtcNow,
                         SessionKey = sessionKey, Protocol = session.Protocol, IsBrokered = session.IsBrokered,
                         DisplayUserName = session.DisplayUserName, DisplayDomain = session.DisplayDomain,
                         ClientIp = session.ClientIp, ConnectedViaIp = session.ConnectedViaIp, ClientName = session.ClientName,
@@ -164,7 +153,7 @@ namespace Obrotro.Cds.Isac
                     session.ConnectionState = "Active";
                     AgentSessions.NotifyBroker(broker => broker.Reconnect(new ReconnectRequest
                     {
-                        WorkerId = WorkerId, SequenceNumber = AgentSessions.NextSequenceNumber(), Timestamp = DateTime.UtcNow,
+                        WorkerId = AgentSessions.WorkerId, SequenceNumber = AgentSessions.NextSequenceNumber(), Timestamp = DateTime.UtcNow,
                         SessionKey = sessionKey, Protocol = session.Protocol, IsBrokered = session.IsBrokered,
                         ClientIp = session.ClientIp, ConnectedViaIp = session.ConnectedViaIp, ClientName = session.ClientName,
                         RdsCalId = rdsCalId, ConnectionMode = session.ConnectionMode
