@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net.Sockets;
+using Obrotro.Cds.BrokerAgent;
 using Obrotro.Cds.LegacyCbp;
 using Xunit;
 using CBPTypes = Obrotro.Cds.LegacyCbp.CBPTypes;
@@ -10,7 +11,8 @@ namespace Obrotro.BrokerAgent.Tests
     /// <summary>The agent's CBP services, called over the worker socket as the broker calls them.</summary>
     public class CbpServiceTests
     {
-        internal static CBPTypes.Guid Prepare(string user)
+        /// <summary>Prepares a session; the stack holds it, and the reply gives the stack's address, listener ports and HDX over UDP.</summary>
+        internal static CBPTypes.Guid Prepare(string user, int timeout = 0)
         {
             var key = new CBPTypes.Guid { Value = Guid.NewGuid().ToString() };
             var reply = RunningAgent.Call(CBPTypes.WorkerInterface.Ilaunch, CBPTypes.WorkerMethod.PrepareSession, new CBPTypes.PrepareRequest
@@ -21,10 +23,13 @@ namespace Obrotro.BrokerAgent.Tests
                 Domain = "CORP",
                 UserId = user + "-id",
                 LaunchToken = user + "-token",
-                Protocol = "HDX"
+                Protocol = "HDX",
+                Timeout = timeout
             }, CBPTypes.PrepareReply.Parser);
             Assert.Equal(CBPTypes.PrepareResult.SuccessPrepareResult, reply.Result);
-            Assert.NotEmpty(reply.Addresses[0].AddressValue);
+            Assert.Equal(System.Net.Dns.GetHostName(), reply.Addresses[0].AddressValue);
+            Assert.Equal(new[] { 1494 }, reply.Addresses[0].Ports);
+            Assert.Equal("On", reply.HdxOverUdp);
             return key;
         }
 
@@ -39,6 +44,7 @@ namespace Obrotro.BrokerAgent.Tests
         public void PreparedSessionIsQueriedWithItsUserUntilItsLaunchIsCancelled()
         {
             var key = Prepare("alice");
+            Assert.Contains(key.Value, AgentSessions.Stack.EnumerateSessionKeys());
             Assert.Equal("alice-id", Session(key).UserId);
             var users = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryUsers,
                 new CBPTypes.QueryUsersRequest { SessionKeys = { key } }, CBPTypes.QueryUsersReply.Parser);
@@ -47,6 +53,7 @@ namespace Obrotro.BrokerAgent.Tests
             RunningAgent.Call(CBPTypes.WorkerInterface.Ilaunch, CBPTypes.WorkerMethod.CancelLaunch,
                 new CBPTypes.CancelLaunchRequest { LaunchTokens = { "alice-token" } }, CBPTypes.CancelLaunchReply.Parser);
             Assert.Null(Session(key));
+            Assert.DoesNotContain(key.Value, AgentSessions.Stack.EnumerateSessionKeys());
         }
 
         [Fact]

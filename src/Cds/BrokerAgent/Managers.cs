@@ -2,14 +2,17 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 using Obrotro.Cds.BrokerAgent.Accessors;
+using Obrotro.Cds.Isac;
 using Obrotro.Cds.Protocol.Cbp;
 using Obrotro.Cds.Protocol.Controller;
 using Obrotro.Cds.Protocol.ServiceContract;
 using Obrotro.Cds.Protocol.Worker;
 using Obrotro.Cds.Util;
 using Obrotro.GroupPolicy.Accessors;
+using Obrotro.StackControlCallback;
 
 namespace Obrotro.Cds.BrokerAgent
 {
@@ -18,11 +21,19 @@ namespace Obrotro.Cds.BrokerAgent
     {
         public static readonly ConcurrentDictionary<Guid, SessionData> Sessions = new ConcurrentDictionary<Guid, SessionData>();
         public static readonly ConcurrentDictionary<Guid, string> LaunchTokens = new ConcurrentDictionary<Guid, string>();
+        /// <summary>The controller's reason for each logoff the agent has asked the stack for, until the stack reports it.</summary>
+        public static readonly ConcurrentDictionary<Guid, string> LogoffReasons = new ConcurrentDictionary<Guid, string>();
         private static long s_SequenceNumber;
 
         /// <summary>The agent's channel to the controller, and the controller services its registration reply named.</summary>
         public static ILegacyCbp LegacyCbp { get; set; }
         public static IList<ServiceReference> ControllerServices { get; set; }
+
+        /// <summary>The ICA stack the agent's services act through.</summary>
+        public static IStackControl3 Stack
+        {
+            get { return Singleton<IsacStackControl>.Instance; }
+        }
 
         /// <summary>The machine's name, as the agent names itself to the controller.</summary>
         public static string WorkerId
@@ -51,7 +62,7 @@ namespace Obrotro.Cds.BrokerAgent
             return System.Threading.Interlocked.Increment(ref s_SequenceNumber);
         }
 
-        /// <summary>Applies a change to the sessions a session list names; gives the names of those the agent does not hold.</summary>
+        /// <summary>Applies a change to the sessions a session list names; gives the names of those the agent does not hold or the stack refused.</summary>
         public static IList<string> Apply(SessionList sessions, Action<SessionData> change)
         {
             var failed = new List<string>();
@@ -59,7 +70,15 @@ namespace Obrotro.Cds.BrokerAgent
             {
                 if (Sessions.TryGetValue(key, out SessionData session))
                 {
-                    change(session);
+                    try
+                    {
+                        change(session);
+                    }
+                    catch (ExternalException e)
+                    {
+                        Log.BrokerAgent.TraceWarning("The stack refused a change to {0}: {1}", key, e.Message);
+                        failed.Add(key.ToString());
+                    }
                 }
                 else
                 {
@@ -77,6 +96,20 @@ namespace Obrotro.Cds.BrokerAgent
         {
             if (request == null || request.SessionKey == Guid.Empty)
             {
+                return new PrepareReply { Result = PrepareResult.Failed, Addresses = new List<Address>() };
+            }
+            ProtocolIPPortDetails endpoint;
+            ProtocolUdpPortDetails udp;
+            uint rendezvousEnabled;
+            try
+            {
+                endpoint = AgentSessions.Stack.PrepareForConnection3(request.Protocol == "RDP" ? PROTOCOL_TYPE.PROTOCOL_RDP : PROTOCOL_TYPE.PROTOCOL_ICA,
+                    request.SessionKey, request.IsReconnect, (uint)request.Timeout, System.Net.IPAddress.Any.ToString(), IP_ADDRESS_TYPE.IP_ADDRESS_IPV4,
+                    out rendezvousEnabled, out udp);
+            }
+            catch (ExternalException e)
+            {
+                Log.BrokerAgent.TraceWarning("PrepareSession: the stack cannot take {0}: {1}", request.SessionKey, e.Message);
                 return new PrepareReply { Result = PrepareResult.Failed, Addresses = new List<Address>() };
             }
             AgentSessions.Sessions[request.SessionKey] = new SessionData
@@ -97,11 +130,21 @@ namespace Obrotro.Cds.BrokerAgent
                 Applications = new Dictionary<string, SessionApplication>()
             };
             AgentSessions.LaunchTokens[request.SessionKey] = request.LaunchToken;
-            string host = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" });
             return new PrepareReply
             {
                 Result = PrepareResult.Success,
-                Addresses = new List<Address> { new Address { AddressType = AddressType.FullyQualifiedDomainName, AddressValue = host, Ports = new List<int>() } }
+                Addresses = new List<Address>
+                {
+                    new Address
+                    {
+                        AddressType = endpoint.IpAddressType == IP_ADDRESS_TYPE.IP_ADDRESS_FQDN ? AddressType.FullyQualifiedDomainName
+                            : endpoint.IpAddressType == IP_ADDRESS_TYPE.IP_ADDRESS_IPV6 ? AddressType.Ipv6 : AddressType.DottedQuad,
+                        AddressValue = endpoint.IpAddress,
+                        Ports = new[] { endpoint.IcaRdpPort, endpoint.CgpPort, endpoint.SslPort, endpoint.Html5Port }.Where(port => port != 0).Select(port => (int)port).ToList()
+                    }
+                },
+                HdxOverUdp = udp.HdxOverUdp.ToString(),
+                RendezvousEnabled = rendezvousEnabled != 0
             };
         }
 
@@ -116,14 +159,24 @@ namespace Obrotro.Cds.BrokerAgent
             {
                 AgentSessions.LaunchTokens.TryRemove(launch.Key, out _);
                 AgentSessions.Sessions.TryRemove(launch.Key, out _);
+                try
+                {
+                    AgentSessions.Stack.CancelPrepareForConnection(launch.Key);
+                }
+                catch (ExternalException e)
+                {
+                    Log.BrokerAgent.TraceWarning("CancelLaunch: {0}", e.Message);
+                }
             }
             return new CancelLaunchReply();
         }
 
         public RendezvousReply PrepareRendezvousSession(RendezvousRequest request)
         {
-            bool valid = request != null && !string.IsNullOrEmpty(request.Token) && !string.IsNullOrEmpty(request.RendezvousFqdn);
-            return new RendezvousReply { Result = valid ? RendezvousResult.Success : RendezvousResult.Failed };
+            bool ready = request != null
+                && AgentSessions.Stack.PrepareRendezvousConnection(request.Protocol, request.Token, request.RendezvousFqdn, (ushort)request.RendezvousPort, out RendezvousDetails details) == 0
+                && details.Status == 0;
+            return new RendezvousReply { Result = ready ? Protocol.Cbp.RendezvousResult.Success : Protocol.Cbp.RendezvousResult.Failed };
         }
     }
 
@@ -154,45 +207,75 @@ namespace Obrotro.Cds.BrokerAgent
             return new Reply { Result = failed.Count == 0, Failed = failed };
         }
 
+        /// <summary>Has the stack disconnect the sessions; it reports each disconnect back (see Disconnected).</summary>
         public Reply Disconnect(SessionList sessions)
         {
-            return Change(sessions, s =>
-            {
-                s.ConnectionState = "Disconnected";
-                AgentSessions.NotifyBroker(broker => broker.Disconnect(new DisconnectRequest
-                {
-                    WorkerId = AgentSessions.WorkerId,
-                    SequenceNumber = AgentSessions.NextSequenceNumber(),
-                    Timestamp = DateTime.UtcNow,
-                    SessionKey = s.SessionKey
-                }));
-            });
+            return Change(sessions, s => AgentSessions.Stack.Disconnect(s.SessionKey));
         }
 
+        /// <summary>The stack disconnected a session: the agent marks it and tells the controller.</summary>
+        internal static void Disconnected(SessionData s)
+        {
+            s.ConnectionState = "Disconnected";
+            AgentSessions.NotifyBroker(broker => broker.Disconnect(new DisconnectRequest
+            {
+                WorkerId = AgentSessions.WorkerId,
+                SequenceNumber = AgentSessions.NextSequenceNumber(),
+                Timestamp = DateTime.UtcNow,
+                SessionKey = s.SessionKey
+            }));
+        }
+
+        /// <summary>Has the stack log the sessions off; it reports each logoff back, told with the controller's reason (see LoggedOff).</summary>
         public Reply LogOff(SessionList sessions)
         {
             return Change(sessions, s =>
             {
-                AgentSessions.Sessions.TryRemove(s.SessionKey, out _);
-                AgentSessions.NotifyBroker(broker => broker.Terminated(new TerminatedRequest
+                AgentSessions.LogoffReasons[s.SessionKey] = sessions.Reason;
+                try
                 {
-                    WorkerId = AgentSessions.WorkerId,
-                    SequenceNumber = AgentSessions.NextSequenceNumber(),
-                    Timestamp = DateTime.UtcNow,
-                    SessionKey = s.SessionKey,
-                    TerminatedReason = sessions.Reason
-                }));
+                    AgentSessions.Stack.LogoffUser(s.SessionKey);
+                }
+                catch (ExternalException)
+                {
+                    AgentSessions.LogoffReasons.TryRemove(s.SessionKey, out _);
+                    throw;
+                }
             });
+        }
+
+        /// <summary>The stack logged a session off: the agent forgets it and tells the controller why.</summary>
+        internal static void LoggedOff(SessionData s, string reason)
+        {
+            AgentSessions.Sessions.TryRemove(s.SessionKey, out _);
+            AgentSessions.NotifyBroker(broker => broker.Terminated(new TerminatedRequest
+            {
+                WorkerId = AgentSessions.WorkerId,
+                SequenceNumber = AgentSessions.NextSequenceNumber(),
+                Timestamp = DateTime.UtcNow,
+                SessionKey = s.SessionKey,
+                TerminatedReason = reason
+            }));
         }
 
         public Reply SendMessage(SessionList sessions, Message message)
         {
-            return Change(sessions, s => Log.BrokerAgent.TraceInformation("Message to {0}: {1}: {2}", s.SessionKey, message?.Title, message?.Text));
+            return Change(sessions, s => AgentSessions.Stack.SendMessageToSession(s.SessionKey, message?.Title, message?.Text, (uint)(message?.Style ?? 0), (uint)sessions.MaximumWaitTime));
         }
 
+        /// <summary>Asks the stack to restart the VDA; the reply says whether it accepted.</summary>
         public RebootReply Reboot(RebootRequest request)
         {
-            return new RebootReply { Success = false };
+            try
+            {
+                AgentSessions.Stack.RestartVda();
+                return new RebootReply { Success = true };
+            }
+            catch (ExternalException e)
+            {
+                Log.BrokerAgent.TraceWarning("Reboot: {0}", e.Message);
+                return new RebootReply { Success = false };
+            }
         }
 
         public SynchronousMessageResponseList ExecuteCommands(string serviceName, SynchronousMessageList messages)

@@ -400,6 +400,29 @@ namespace Obrotro.Cds.Isac
             [In, Out] ref ProtocolUdpPortDetails endpoint_udp_details);
 
         [DllImport(Isac_Lib, SetLastError = true)]
+        public static extern CTX_STATUS IsacPrepareForConnection3(
+            [In] IntPtr ws,
+            [In] PROTOCOL_TYPE protocol_type,
+            [In, MarshalAs(UnmanagedType.LPStr)] String SessionKey,
+            [In] Boolean is_reconnect,
+            [In] UInt32 timeout,
+            [In, MarshalAs(UnmanagedType.LPStr)] String client_ip_addr,
+            [In] IP_ADDRESS_TYPE address_type,
+            [In, Out] ref int error_code,
+            [In, Out] ref ProtocolIPPortDetails endpoint_details,
+            [In, Out] ref ProtocolUdpPortDetails endpoint_udp_details,
+            [In, Out] ref UInt32 rendezvous_enabled);
+
+        [DllImport(Isac_Lib, SetLastError = true)]
+        public static extern CTX_STATUS IsacPrepareRendezvousConnection(
+            [In] IntPtr ws,
+            [In] Int32 protocol,
+            [In, MarshalAs(UnmanagedType.LPStr)] String token,
+            [In, MarshalAs(UnmanagedType.LPStr)] String fqdn,
+            [In] UInt16 port,
+            [In, Out] ref RendezvousDetails rendezvous_details);
+
+        [DllImport(Isac_Lib, SetLastError = true)]
         public static extern CTX_STATUS IsacEnumerateSessions(
             [In] IntPtr ws,
             [In, Out] ref uint count,

@@ -126,7 +126,7 @@ namespace Obrotro.Cds.Isac
             };
         }
 
-        /// <summary>Logons and reconnects are told to the controller; disconnects and logoffs go through the session manager.</summary>
+        /// <summary>Logons and reconnects are told to the controller; disconnects and logoffs go through the session manager's bookkeeping.</summary>
         public void NotifySessionEvent(Guid sessionKey, SESSION_EVENT sessionEvent, SESSION_EVENT_REASON sessionReasonCode, int rdsCalId)
         {
             if (!AgentSessions.Sessions.TryGetValue(sessionKey, out SessionData session))
@@ -134,7 +134,6 @@ namespace Obrotro.Cds.Isac
                 BrokerAgent.Log.BrokerAgent.TraceWarning("StackManager: {0} of unknown session {1}", sessionEvent, sessionKey);
                 return;
             }
-            var sessions = new SessionList { SessionKeys = new[] { sessionKey }, Reason = sessionReasonCode.ToString() };
             switch (sessionEvent)
             {
                 case SESSION_EVENT.SESSION_EVENT_LOGON:
@@ -160,10 +159,11 @@ namespace Obrotro.Cds.Isac
                     }));
                     break;
                 case SESSION_EVENT.SESSION_EVENT_DISCONNECT:
-                    new SessionManager().Disconnect(sessions);
+                    SessionManager.Disconnected(session);
                     break;
                 case SESSION_EVENT.SESSION_EVENT_LOGOFF:
-                    new SessionManager().LogOff(sessions);
+                    AgentSessions.LogoffReasons.TryRemove(sessionKey, out string reason);
+                    SessionManager.LoggedOff(session, reason ?? sessionReasonCode.ToString());
                     break;
             }
         }

@@ -259,6 +259,8 @@ namespace Obrotro.StackControlCallback
 
     public class UserInfo
     {
+        public int UID;
+        public string SID;
     }
 
     public class ConnectionLeaseDetails
