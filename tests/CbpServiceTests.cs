@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using Obrotro.Cds.BrokerAgent;
@@ -108,6 +109,56 @@ namespace Obrotro.BrokerAgent.Tests
             var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryAllStartMenuShortcuts,
                 new CBPTypes.QueryAllStartMenuShortcutsRequest(), CBPTypes.QueryAllStartMenuShortcutsReply.Parser);
             Assert.NotNull(reply);
+        }
+
+        [Fact]
+        public void RecordingIsReportedForTheSessionsBetweenItsStartAndStop()
+        {
+            var key = Prepare("heidi");
+            var unknown = new CBPTypes.Guid { Value = Guid.NewGuid().ToString() };
+            var sessions = new CBPTypes.SessionList { SessionKeys = { key } };
+            var start = RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.StartRecording, new CBPTypes.StartRecordingRequest
+            {
+                SessionList = new CBPTypes.SessionList { SessionKeys = { key, unknown } },
+                NotifyUser = true
+            }, CBPTypes.SessionManagerReply.Parser);
+            Assert.Equal(new[] { unknown.Value }, start.Failed);
+            Assert.True(RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.GetRecordingStatus, sessions, CBPTypes.SessionManagerReply.Parser).RecordingStatus);
+
+            RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.StopRecording, sessions, CBPTypes.SessionManagerReply.Parser);
+            Assert.False(RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.GetRecordingStatus, sessions, CBPTypes.SessionManagerReply.Parser).RecordingStatus);
+        }
+
+        /// <summary>An applications folder, named by XDG_DATA_DIRS, of a shown entry with an icon file and a hidden one; gives the shown entry's path.</summary>
+        private static string DesktopEntries()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "obrotro-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "applications"));
+            string editor = Path.Combine(dir, "applications", "editor.desktop");
+            File.WriteAllBytes(Path.Combine(dir, "editor.png"), new byte[] { 1, 2, 3 });
+            File.WriteAllText(editor, "[Desktop Entry]\nName=Editor\nComment=Edits text\nExec=\"/usr/bin/editor\" --new-window %U\nPath=/tmp\nIcon=" + Path.Combine(dir, "editor.png") + "\n[Desktop Action New]\nName=New\n");
+            File.WriteAllText(Path.Combine(dir, "applications", "helper.desktop"), "[Desktop Entry]\nName=Helper\nExec=helper\nNoDisplay=true\n");
+            Environment.SetEnvironmentVariable("XDG_DATA_DIRS", dir);
+            return editor;
+        }
+
+        [Fact]
+        public void StartMenuShortcutsAreTheShownDesktopEntriesOfTheApplicationsFolders()
+        {
+            string editor = DesktopEntries();
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryAllStartMenuShortcuts,
+                new CBPTypes.QueryAllStartMenuShortcutsRequest(), CBPTypes.QueryAllStartMenuShortcutsReply.Parser);
+            var shortcut = Assert.Single(reply.Shortcuts);
+            Assert.Equal(("Editor", "Edits text", "/usr/bin/editor", "--new-window", "/tmp", editor),
+                (shortcut.DisplayName, shortcut.Description, shortcut.CommandLineExecutable, shortcut.CommandLineArguments, shortcut.WorkingDirectory, shortcut.ShortcutPath));
+        }
+
+        [Fact]
+        public void StartMenuShortcutIconIsTheIconFileOfItsEntry()
+        {
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryStartMenuShortcutIcon,
+                new CBPTypes.QueryStartMenuShortcutIconRequest { ShortcutPath = DesktopEntries() }, CBPTypes.QueryStartMenuShortcutIconReply.Parser);
+            Assert.Equal(new byte[] { 1, 2, 3 }, reply.Icon.ToByteArray());
         }
     }
 }

@@ -71,6 +71,17 @@ namespace Obrotro.BrokerAgent.Tests
         }
 
         [Fact]
+        public void ReRegisterNowRegistersAgainWithTheController()
+        {
+            _ = RunningAgent.Agent;
+            int seen = RunningAgent.Controller.Calls.Count;
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IsessionManager, CBPTypes.WorkerMethod.ReRegisterNow,
+                new CBPTypes.ReRegisterNowRequest(), CBPTypes.ReRegisterNowReply.Parser);
+            Assert.True(reply.Success);
+            Assert.EndsWith("accepted=True", CallAfter(seen, "Iregistrar.Register"));
+        }
+
+        [Fact]
         public void RefusingUnreachableOrMissingControllerLeavesTheAgentUnregistered()
         {
             _ = RunningAgent.Agent;

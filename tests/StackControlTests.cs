@@ -33,6 +33,21 @@ namespace Obrotro.BrokerAgent.Tests
         }
 
         [Fact]
+        public void AppSessionAnswersTheMachineAndNamesTheTicketingServicesOfItsApplications()
+        {
+            var ticketing = new CBPTypes.ServiceReference { Endpoints = { new CBPTypes.EndpointReference { Address = "apps.test", Binding = "cbp", Contract = "ITicketing" } } };
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.Ilaunch, CBPTypes.WorkerMethod.PrepareAppSession,
+                new CBPTypes.PrepareAppRequest { TicketServices = { ticketing } }, CBPTypes.PrepareAppReply.Parser);
+            Assert.Equal("Success", reply.Result);
+            Assert.Equal(AgentSessions.WorkerId, reply.Addresses.Single().AddressValue);
+
+            string key = CbpServiceTests.Prepare("ivan").Value;
+            int seen = RunningAgent.Controller.Calls.Count;
+            Assert.Equal("APP /usr/bin/gedit ", RunningAgent.Stack.Send("APP " + key + " Gedit"));
+            Assert.EndsWith("via=apps.test", CallAfter(seen, "Iticketing.ValidateApp"));
+        }
+
+        [Fact]
         public void ConnectionIsDeniedForAnUnpreparedSessionOrARefusedTicket()
         {
             string key = CbpServiceTests.Prepare("erin").Value;

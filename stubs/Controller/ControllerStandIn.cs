@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using Google.Protobuf;
@@ -118,7 +119,7 @@ namespace Obrotro.Stubs.Controller
                     var app = ValidateAppRequest.Parser.ParseFrom(data);
                     // A registered worker's application is run from /usr/bin under its browser name.
                     bool published = m_Registered.ContainsKey(app.WorkerId) && app.BrowserName.Length > 0;
-                    summary = app.BrowserName + " published=" + published;
+                    summary = app.BrowserName + " published=" + published + " via=" + string.Join(",", app.Services.Select(service => service.Endpoints[0].Address));
                     return published
                         ? new ValidateAppReply { ValidateAppResult = "Success", AppLaunchInfo = new AppLaunchInfo { DisplayName = app.BrowserName, CommandLineExecutable = "/usr/bin/" + app.BrowserName.ToLowerInvariant(), CommandLineArguments = "", WorkingDirectory = "/", CpuPriorityLevel = "0" } }
                         : new ValidateAppReply { ValidateAppResult = "Failed" };

@@ -102,7 +102,20 @@ namespace Obrotro.Cds.BrokerAgent
             m_WmiObjectFactory = wmiObjectFactory;
             m_WmiHelper = wmiHelper;
             m_IsacSettingsFactory = isacSettingsFactory;
+            ShortcutEnumerator = shortcutEnumerator;
+            ShortcutFactory = shortcutFactory;
+            if (Current == null)
+            {
+                Current = this;
+            }
         }
+
+        /// <summary>The agent of this process (the program makes one), for the controller's calls that act on it.</summary>
+        internal static BrokerAgent Current { get; private set; }
+
+        /// <summary>The machine's start menu, as the agent was given it.</summary>
+        internal IShortcutEnumerator ShortcutEnumerator { get; }
+        internal IShortcutFactory ShortcutFactory { get; }
 
         public BrokerAgentState State { get; private set; } = BrokerAgentState.Stopped;
 
@@ -119,7 +132,7 @@ namespace Obrotro.Cds.BrokerAgent
             State = m_StartServices((ServiceId[])Enum.GetValues(typeof(ServiceId)));
             if (State == BrokerAgentState.Active)
             {
-                Register();
+                Register(RegisterReason.StartUp);
                 StackManager.Start(m_IsacSettingsFactory);
             }
             Log.BrokerAgent.TraceInformation("BrokerAgent.Start: started on {0}, controller port {1}, state {2}",
@@ -136,8 +149,8 @@ namespace Obrotro.Cds.BrokerAgent
             m_Services.Add(service);
         }
 
-        /// <summary>Registers with the first controller of the configured list that accepts.</summary>
-        private void Register()
+        /// <summary>Registers with the first controller of the configured list that accepts; says whether one did.</summary>
+        internal bool Register(RegisterReason reason)
         {
             IVirtualDesktopAgentAccessors settings = Settings;
             string[] controllers = (settings.Controllers ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -153,7 +166,7 @@ namespace Obrotro.Cds.BrokerAgent
             if (found == null || found.Count == 0)
             {
                 Log.BrokerAgent.TraceWarning("BrokerAgent.Register: no controller is configured");
-                return;
+                return false;
             }
 
             int failures = 0;
@@ -164,7 +177,7 @@ namespace Obrotro.Cds.BrokerAgent
                 try
                 {
                     IRegistrar registrar = m_LegacyCbp.AttemptConnection<IRegistrar>(endpoint, false, false, string.Empty, false);
-                    Reply reply = registrar?.Register(NewRegisterRequest());
+                    Reply reply = registrar?.Register(NewRegisterRequest(reason));
                     if (reply != null && reply.Result)
                     {
                         State = BrokerAgentState.Registered;
@@ -178,7 +191,7 @@ namespace Obrotro.Cds.BrokerAgent
                         m_WmiHelper.Fire(m_WmiObjectFactory.CreateObrotroVdaRegistrationEvent(VdaRegistrationType.Registered));
                         m_CdeEvents.BrokerAgentRegisterSuccess(controller.ControllerDns);
                         Log.BrokerAgent.TraceInformation("BrokerAgent.Register: registered with {0}", controller.ControllerDns);
-                        return;
+                        return true;
                     }
                     Log.BrokerAgent.TraceWarning("BrokerAgent.Register: {0} refused: {1}", controller.ControllerDns, reply?.RejectionCode);
                 }
@@ -188,14 +201,15 @@ namespace Obrotro.Cds.BrokerAgent
                 }
                 m_CdeEvents.BrokerAgentRegisterFailure(++failures);
             }
+            return false;
         }
 
-        private RegisterRequest NewRegisterRequest()
+        private RegisterRequest NewRegisterRequest(RegisterReason reason)
         {
             return new RegisterRequest
             {
                 Id = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
-                Reason = RegisterReason.StartUp,
+                Reason = reason,
                 Services = m_Services,
                 ReplicasTried = new List<ServiceReference>(),
                 Capabilities = new List<CapabilityDescription>(),

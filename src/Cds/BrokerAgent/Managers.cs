@@ -29,6 +29,12 @@ namespace Obrotro.Cds.BrokerAgent
         public static ILegacyCbp LegacyCbp { get; set; }
         public static IList<ServiceReference> ControllerServices { get; set; }
 
+        /// <summary>The ticketing services the controller named for application sessions; the registration's serve until it does.</summary>
+        public static IList<ServiceReference> AppTicketServices { get; set; }
+
+        /// <summary>The sessions being recorded, with whether their users are told.</summary>
+        public static readonly ConcurrentDictionary<Guid, bool> Recorded = new ConcurrentDictionary<Guid, bool>();
+
         /// <summary>The ICA stack the agent's services act through.</summary>
         public static IStackControl3 Stack
         {
@@ -148,9 +154,22 @@ namespace Obrotro.Cds.BrokerAgent
             };
         }
 
+        /// <summary>Keeps the ticketing services the stack's application validation calls, and answers the machine's address.</summary>
         public PrepareAppReply PrepareAppSession(PrepareAppRequest request)
         {
-            return new PrepareAppReply { Result = request == null ? "Failed" : "Success", Addresses = new List<Address>() };
+            if (request == null)
+            {
+                return new PrepareAppReply { Result = "Failed", Addresses = new List<Address>() };
+            }
+            if (request.TicketServices?.Count > 0)
+            {
+                AgentSessions.AppTicketServices = request.TicketServices;
+            }
+            return new PrepareAppReply
+            {
+                Result = "Success",
+                Addresses = new List<Address> { new Address { AddressType = AddressType.FullyQualifiedDomainName, AddressValue = AgentSessions.WorkerId, Ports = new List<int>() } }
+            };
         }
 
         public CancelLaunchReply CancelLaunch(CancelLaunchRequest request)
@@ -291,24 +310,32 @@ namespace Obrotro.Cds.BrokerAgent
             };
         }
 
+        /// <summary>Registers again with the configured controllers; the reply says whether one accepted.</summary>
         public ReRegisterNowReply ReRegisterNow(ReRegisterNowRequest request)
         {
-            return new ReRegisterNowReply { Success = false };
+            return new ReRegisterNowReply { Success = BrokerAgent.Current?.Register(RegisterReason.BrokerRequested) == true };
         }
 
         public Reply StartRecording(SessionList sessions, bool notifyUser)
         {
-            return Change(sessions, s => { });
+            return Change(sessions, s => AgentSessions.Recorded[s.SessionKey] = notifyUser);
         }
 
         public Reply StopRecording(SessionList sessions)
         {
-            return Change(sessions, s => { });
+            return Change(sessions, s => AgentSessions.Recorded.TryRemove(s.SessionKey, out _));
         }
 
+        /// <summary>Whether all the named sessions the agent holds are being recorded.</summary>
         public Reply GetRecordingStatus(SessionList sessions)
         {
-            return new Reply { Result = true, RecordingStatus = false, Failed = AgentSessions.Apply(sessions, s => { }) };
+            int held = 0, recorded = 0;
+            IList<string> failed = AgentSessions.Apply(sessions, s =>
+            {
+                held++;
+                recorded += AgentSessions.Recorded.ContainsKey(s.SessionKey) ? 1 : 0;
+            });
+            return new Reply { Result = true, RecordingStatus = held > 0 && recorded == held, Failed = failed };
         }
     }
 
@@ -373,12 +400,15 @@ namespace Obrotro.Cds.BrokerAgent
 
         public QueryAllStartMenuShortcutsReply QueryAllStartMenuShortcuts(QueryAllStartMenuShortcutsRequest request)
         {
-            return new QueryAllStartMenuShortcutsReply { Shortcuts = new List<StartMenuShortcut>() };
+            return new QueryAllStartMenuShortcutsReply
+            {
+                Shortcuts = BrokerAgent.Current.ShortcutEnumerator.EnumerateShortcuts().Select(BrokerAgent.Current.ShortcutFactory.CreateShortcut).Where(shortcut => shortcut != null).ToList()
+            };
         }
 
         public QueryStartMenuShortcutIconReply QueryStartMenuShortcutIcon(QueryStartMenuShortcutIconRequest request)
         {
-            return new QueryStartMenuShortcutIconReply { Icon = new byte[0] };
+            return new QueryStartMenuShortcutIconReply { Icon = BrokerAgent.Current.ShortcutFactory.GetIcon(request.ShortcutPath) };
         }
     }
 }

@@ -102,10 +102,11 @@ namespace Obrotro.Cds.Isac
             return GetAppLaunchInfo2(browserName) ?? new AppLaunchInfo();
         }
 
-        /// <summary>The launch details the controller gives for a published application, or null when it knows none.</summary>
+        /// <summary>The launch details the controller gives for a published application, or null when it knows none; asked of the ticketing services the last application session named.</summary>
         public AppLaunchInfo2 GetAppLaunchInfo2(string browserName)
         {
-            Protocol.Cbp.AppLaunchInfo info = AgentSessions.Controller<ITicketing>()?.ValidateApp(new ValidateAppRequest { WorkerId = AgentSessions.WorkerId, BrowserName = browserName })?.AppLaunchInfo;
+            ITicketing ticketing = AgentSessions.AppTicketServices != null ? AgentSessions.LegacyCbp?.AttemptConnection<ITicketing>(AgentSessions.AppTicketServices) : AgentSessions.Controller<ITicketing>();
+            Protocol.Cbp.AppLaunchInfo info = ticketing?.ValidateApp(new ValidateAppRequest { WorkerId = AgentSessions.WorkerId, BrowserName = browserName })?.AppLaunchInfo;
             if (info == null)
             {
                 return null;
