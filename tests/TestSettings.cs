@@ -9,11 +9,11 @@ namespace Obrotro.BrokerAgent.Tests
 {
     internal static class TestSettings
     {
-        /// <summary>Points the agent's registry store, CBP sockets and stack tap at files of this test run, and at the stack library stand-in.</summary>
         /// <summary>The stack library stand-in reads its tap path from the native environment.</summary>
         [System.Runtime.InteropServices.DllImport("libc")]
         private static extern int setenv(string name, string value, int overwrite);
 
+        /// <summary>Points the agent's registry store, CBP sockets and stack tap at files of this test run, and at the stack library stand-in.</summary>
         [ModuleInitializer]
         internal static void Init()
         {
