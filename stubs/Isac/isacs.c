@@ -355,12 +355,12 @@ static int prepare(int protocol, const char *key, int is_reconnect, unsigned int
 {
     int status = CTXSTATUS_SUCCESS;
     pthread_mutex_lock(&lock);
-    int slot = protocol < 0 || protocol > 2 || !listeners[protocol].up ? -1 : session_slot(key, !is_reconnect);
+    int slot = -1;
     if (protocol < 0 || protocol > 2 || !key || !key[0])
         status = CTXSTATUS_INVALID_PARAMETER;
     else if (!listeners[protocol].up)
         status = CTXSTATUS_NOT_READY;
-    else if (slot < 0)
+    else if ((slot = session_slot(key, !is_reconnect)) < 0)
         status = is_reconnect ? CTXSTATUS_WINSTATION_NOT_FOUND : CTXSTATUS_TOOMANY;
     else {
         if (!sessions[slot].validated)
