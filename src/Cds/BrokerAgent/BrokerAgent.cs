@@ -136,7 +136,7 @@ namespace Obrotro.Cds.BrokerAgent
                 StackManager.Start(m_IsacSettingsFactory);
             }
             Log.BrokerAgent.TraceInformation("BrokerAgent.Start: started on {0}, controller port {1}, state {2}",
-                AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }), GetControllerPortNumber(), State);
+                AgentSessions.WorkerId, GetControllerPortNumber(), State);
         }
 
         public int GetControllerPortNumber()
@@ -208,7 +208,7 @@ namespace Obrotro.Cds.BrokerAgent
         {
             return new RegisterRequest
             {
-                Id = AgentUtils.ExecScript("/bin/hostname", new[] { "-f" }),
+                Id = AgentSessions.WorkerId,
                 Reason = reason,
                 Services = m_Services,
                 ReplicasTried = new List<ServiceReference>(),
