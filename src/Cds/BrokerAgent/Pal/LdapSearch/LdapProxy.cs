@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.DirectoryServices.Protocols;
-using System.Security.Principal;
 
 namespace Obrotro.Cds.BrokerAgent.Pal.LdapSearch
 {
@@ -36,13 +35,13 @@ namespace Obrotro.Cds.BrokerAgent.Pal.LdapSearch
                         searchBase = (string)rootDse.Entries[0].Attributes["defaultNamingContext"][0];
                     }
                     var response = (SearchResponse)connection.SendRequest(new SearchRequest(searchBase, filter, SearchScope.Subtree, attribute));
+                    bool sid = attribute.Equals("objectSid", StringComparison.OrdinalIgnoreCase);
                     foreach (SearchResultEntry entry in response.Entries)
                     {
                         DirectoryAttribute values = entry.Attributes[attribute];
                         for (int i = 0; values != null && i < values.Count; i++)
                         {
-                            result.Add(values[i] is byte[] bytes && attribute.Equals("objectSid", StringComparison.OrdinalIgnoreCase)
-                                ? new SecurityIdentifier(bytes, 0).Value : values[i].ToString());
+                            result.Add(sid ? SidString((byte[])values.GetValues(typeof(byte[]))[i]) : values[i].ToString());
                         }
                     }
                 }
@@ -52,6 +51,21 @@ namespace Obrotro.Cds.BrokerAgent.Pal.LdapSearch
                 Log.BrokerAgent.TraceError("LdapProxy.Search: search {0} on {1} failed: {2}", filter, server, e.Message);
             }
             return result;
+        }
+
+        /// <summary>
+        /// A binary SID as S-revision-authority-subauthority-…: the authority is big-endian in bytes 2 to 7,
+        /// the sub-authorities that byte 1 counts follow as 32-bit little-endian values.
+        /// </summary>
+        private static string SidString(byte[] sid)
+        {
+            long authority = 0;
+            for (int i = 2; i < 8; i++)
+                authority = (authority << 8) | sid[i];
+            var text = new System.Text.StringBuilder("S-" + sid[0] + "-" + authority);
+            for (int i = 0; i < sid[1]; i++)
+                text.Append('-').Append(System.Buffers.Binary.BinaryPrimitives.ReadUInt32LittleEndian(sid.AsSpan(8 + 4 * i)));
+            return text.ToString();
         }
     }
 }
