@@ -154,6 +154,25 @@ namespace Obrotro.BrokerAgent.Tests
         }
 
         [Fact]
+        public void FileTypeAssociationsAreTheExtensionsOfTheTypesThatTheEntriesNotHiddenOpen()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "obrotro-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "applications"));
+            Directory.CreateDirectory(Path.Combine(dir, "mime"));
+            File.WriteAllText(Path.Combine(dir, "applications", "editor.desktop"), "[Desktop Entry]\nName=Editor\nExec=\"/usr/bin/editor\" --new-window %U\nMimeType=text/plain;\n");
+            File.WriteAllText(Path.Combine(dir, "applications", "viewer.desktop"), "[Desktop Entry]\nName=Viewer\nExec=viewer %f\nNoDisplay=true\nMimeType=text/plain;\n");
+            File.WriteAllText(Path.Combine(dir, "applications", "old.desktop"), "[Desktop Entry]\nName=Old\nExec=old %f\nHidden=true\nMimeType=text/plain;image/png;\n");
+            File.WriteAllText(Path.Combine(dir, "mime", "globs2"), "# made by hand\n50:text/plain:*.txt\n50:image/png:*.png\n10:text/plain:README*\n");
+            Environment.SetEnvironmentVariable("XDG_DATA_DIRS", dir);
+
+            var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryAllFtas, new CBPTypes.QueryAllFtasRequest(), CBPTypes.QueryAllFtasReply.Parser);
+            var text = Assert.Single(reply.Extensions);
+            Assert.Equal((".txt", "text/plain", "text"), (text.ExtensionName, text.ContentType, text.PerceivedType));
+            Assert.Equal(new[] { "editor.desktop|Editor|\"/usr/bin/editor\" --new-window %U|/usr/bin/editor|--new-window %U|", "viewer.desktop|Viewer|viewer %f|viewer|%f|" },
+                text.FileTypes.Select(type => string.Join("|", type.Name, type.Description, type.Open, type.OpenExecutable, type.OpenArgs, ProtobufCommon.Convert2CBPString(type.Edit))).OrderBy(type => type));
+        }
+
+        [Fact]
         public void StartMenuShortcutIconIsTheIconFileOfItsEntry()
         {
             var reply = RunningAgent.Call(CBPTypes.WorkerInterface.IqueryAgent, CBPTypes.WorkerMethod.QueryStartMenuShortcutIcon,

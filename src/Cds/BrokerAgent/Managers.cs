@@ -10,6 +10,7 @@ using Obrotro.Cds.Protocol.Cbp;
 using Obrotro.Cds.Protocol.Controller;
 using Obrotro.Cds.Protocol.ServiceContract;
 using Obrotro.Cds.Protocol.Worker;
+using Obrotro.Cds.ShortcutDiscovery;
 using Obrotro.Cds.Util;
 using Obrotro.GroupPolicy.Accessors;
 using Obrotro.StackControlCallback;
@@ -395,7 +396,7 @@ namespace Obrotro.Cds.BrokerAgent
 
         public QueryAllFtasReply QueryAllFtas(QueryAllFtasRequest request)
         {
-            return new QueryAllFtasReply { Extensions = new List<FtaExtension>() };
+            return new QueryAllFtasReply { Extensions = LinuxFileTypes.QueryAll(BrokerAgent.Current.ShortcutEnumerator.EnumerateShortcuts()) };
         }
 
         public QueryAllStartMenuShortcutsReply QueryAllStartMenuShortcuts(QueryAllStartMenuShortcutsRequest request)
