@@ -39,9 +39,10 @@ namespace Obrotro.Cds.BrokerAgent.Pal.LdapSearch
                     foreach (SearchResultEntry entry in response.Entries)
                     {
                         DirectoryAttribute values = entry.Attributes[attribute];
+                        object[] sids = sid && values != null ? values.GetValues(typeof(byte[])) : null;
                         for (int i = 0; values != null && i < values.Count; i++)
                         {
-                            result.Add(sid ? SidString((byte[])values.GetValues(typeof(byte[]))[i]) : values[i].ToString());
+                            result.Add(sid ? SidString((byte[])sids[i]) : values[i].ToString());
                         }
                     }
                 }
