@@ -32,6 +32,11 @@ namespace Obrotro.BrokerAgent.Tests
             var conversion = new SessionIdKeyConversion();
             Assert.Equal(Guid.Empty, conversion.SessionIdToSessionKey(42));
             Assert.Throws<ArgumentException>(() => conversion.SessionIdToSessionKey(999));
+
+            // A key the session list lacks, and a session whose connection key holds no session key, convert to nothing.
+            Assert.Equal(-1, conversion.SessionKeyToSessionId(Guid.NewGuid()));
+            new Registry().LocalMachine.CreateSubkey(@"Software\Obrotro\Ica\Session\44\Connection\");
+            Assert.Equal(Guid.Empty, conversion.SessionIdToSessionKey(44));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Obrotro.Cds.BrokerAgent
             while (ex != null)
             {
                 Log.BrokerAgent.TraceError("{0}: {1}", msg, ex);
-                var types = ex.InnerException as System.Reflection.ReflectionTypeLoadException;
+                var types = ex as System.Reflection.ReflectionTypeLoadException;
                 if (types != null)
                 {
                     foreach (var loaderException in types.LoaderExceptions)

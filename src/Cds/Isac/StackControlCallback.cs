@@ -122,7 +122,7 @@ namespace Obrotro.Cds.Isac
             for (int I = 0; I < details_pi.SessionKeyCount; I++)
             {
                 Buffer.BlockCopy(details_pi.SessionKeys, I * (Consts.GUID_LENGTH + 1), sessionKeyByteArray, 0, Consts.GUID_LENGTH + 1);
-                details.SessionKeys[I] = Encoding.UTF8.GetString(sessionKeyByteArray); 
+                details.SessionKeys[I] = Encoding.UTF8.GetString(sessionKeyByteArray, 0, Consts.GUID_LENGTH);
             }
             details.ClientAddress = details_pi.ClientAddress;
             details.ClientName = details_pi.ClientName;

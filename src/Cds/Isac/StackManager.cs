@@ -57,7 +57,7 @@ namespace Obrotro.Cds.Isac
         {
             foreach (string key in details.SessionKeys ?? new string[0])
             {
-                if (!Guid.TryParse(key.TrimEnd('\0'), out Guid sessionKey) || !AgentSessions.Sessions.TryGetValue(sessionKey, out SessionData session))
+                if (!Guid.TryParse(key, out Guid sessionKey) || !AgentSessions.Sessions.TryGetValue(sessionKey, out SessionData session))
                 {
                     continue;
                 }

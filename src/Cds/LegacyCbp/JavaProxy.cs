@@ -19,7 +19,7 @@ namespace Obrotro.Cds.LegacyCbp
                 return proxy;
             }
 
-            foreach (var serviceReference in servicesReferences)
+            foreach (var serviceReference in servicesReferences.Where(reference => reference.Endpoints.Count > 0))
             {
                 var endpoint = serviceReference.Endpoints[0];
                 if (typeof(T).FullName.Contains(endpoint.Contract))
@@ -57,7 +57,7 @@ namespace Obrotro.Cds.LegacyCbp
                 return proxy;
             }
 
-            foreach (var serviceReference in servicesReferences)
+            foreach (var serviceReference in servicesReferences.Where(reference => reference.Endpoints.Count > 0))
             {
                 var endpoint = serviceReference.Endpoints[0];
                 if (typeof(T).FullName.Contains(endpoint.Contract))

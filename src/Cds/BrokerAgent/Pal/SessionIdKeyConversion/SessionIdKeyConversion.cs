@@ -31,7 +31,7 @@ namespace Obrotro.Cds.BrokerAgent.Pal.SessionIdKeyConversion
             String sessionKey = subKey.GetValue("CtxSessionKey") as string;
             subKey.Close();
 
-            return Guid.Parse(sessionKey);
+            return sessionKey == null ? Guid.Empty : Guid.Parse(sessionKey);
         }
 
         public int SessionKeyToSessionId(Guid sessionKey)
@@ -57,7 +57,7 @@ namespace Obrotro.Cds.BrokerAgent.Pal.SessionIdKeyConversion
                 throw new ArgumentException(@"Could not open key " + m_ctxSessionKey,"m_ctxSessionKey");
 
             String skey = "{" + sessionKey.ToString().ToUpper() + "}";
-            windowsSessionId = (int)subKey.GetValue(skey);
+            windowsSessionId = subKey.GetValue(skey) as int? ?? -1;
             subKey.Close();
 
             return windowsSessionId;
