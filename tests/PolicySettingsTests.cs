@@ -40,5 +40,28 @@ namespace Obrotro.BrokerAgent.Tests
                 Assert.Equal(new[] { "ProductEdition" }, changed);
             }
         }
+
+        [Fact]
+        public void SettingWrittenForAnAccessorIsCleanedAndAMissingOneReadsAsItsDefault()
+        {
+            var writer = new LinuxPolicyWriter();
+            writer.SetSetting(new LinuxPolicySettingsFactory().CreateAgentParametersAccessors(LockSetting.None, CacheSetting.NoCache), "TraceNotifications", 1);
+            using (var agent = new AgentParametersAccessors(LockSetting.None, CacheSetting.NoCache))
+            {
+                Assert.True(agent.TraceNotifications);
+                writer.CleanRegistry<AgentParametersAccessors>();
+                Assert.False(agent.TraceNotifications);
+            }
+
+            // Session 71's key holds only its client name; session 72 has no key.
+            writer.SetSetting(typeof(ISessionParametersAccessors), 71, "ClientName", "pc-71");
+            using (var session = new SessionParametersAccessors(71))
+                Assert.Equal("", session.UserName);
+            using (var session = new SessionParametersAccessors(72))
+            {
+                Assert.Equal("", session.FindSettingWithResult<string>("UserName", out PolicyResult result));
+                Assert.Equal(PolicyResult.Default, result);
+            }
+        }
     }
 }

@@ -35,15 +35,15 @@ namespace Obrotro.GroupPolicy.Accessors
         {
             //Just adopt the legacy solution for now
             Type policySettingAccessors;
-            if (policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.IVdaParametersAccessors))
+            if (typeof(Obrotro.Cds.BrokerAgent.Accessors.IVdaParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.VdaParametersAccessors))
             {
                 policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.VdaParametersAccessors);
             }
-            else if(policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.ISessionParametersAccessors))
+            else if(typeof(Obrotro.Cds.BrokerAgent.Accessors.ISessionParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.SessionParametersAccessors))
             {
                 policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.SessionParametersAccessors);
             }
-            else if(policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.IAgentParametersAccessors))
+            else if(typeof(Obrotro.Cds.BrokerAgent.Accessors.IAgentParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.AgentParametersAccessors))
             {
                 policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.AgentParametersAccessors);
             }
@@ -137,7 +137,7 @@ namespace Obrotro.GroupPolicy.Accessors
             IRegistryKey key = new Registry().LocalMachine.OpenSubkey(path);
             if (key != null)
             {
-                key.DeleteSubkeyTree(valueName);
+                key.DeleteValue(valueName);
                 // Clear the handle
                 key.Close();                
             }
@@ -225,9 +225,15 @@ namespace Obrotro.GroupPolicy.Accessors
                 throw new IOException(isError);
             }
 
-            key.SetValue(valueName, value);
-            // Clear the handle
-            key.Close();
+            try
+            {
+                key.SetValue(valueName, value);
+            }
+            finally
+            {
+                // Clear the handle
+                key.Close();
+            }
         }
     }
 

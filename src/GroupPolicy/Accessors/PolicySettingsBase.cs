@@ -105,18 +105,21 @@ namespace Obrotro.GroupPolicy.Accessors
             {
                 Tracer.Accessors.Entry(Accessibility.Public, "PolicySettingAttribute", "ReadFromRegistry");
                 Tracer.Accessors.Info("PolicySettingAttribute::ReadFromRegistry: defaultValue = {0}, SessionID= {1}",
-                    defaultValue.ToString(), sessionId);
+                    defaultValue, sessionId);
 
                 policyResult = PolicyResult.EnabledGpo;
                 var key = new Registry().LocalMachine.OpenSubkey(FullPath(sessionId));
                 if (key != null)
                 {
-                    var value = (T)(object)key.GetValue(Value);
+                    var value = key.GetValue(Value);
                     key.Close();
-                    return value;
+                    if (value != null)
+                        return (T)value;
                 }
+                else
+                    Tracer.Accessors.Error("PolicySettingAttribute::ReadFromRegistry: Failed to open registry key {0}", FullPath(sessionId));
 
-                Tracer.Accessors.Error("PolicySettingAttribute::ReadFromRegistry: Failed to open registry key {0}", FullPath(sessionId));
+                policyResult = PolicyResult.Default;
                 return defaultValue;
             }
 
@@ -393,7 +396,7 @@ namespace Obrotro.GroupPolicy.Accessors
                 if (property.PropertyType != typeof(bool))
                     DefaultSettings.Set(property.Name, attr.Default);
                 else
-                    DefaultSettings.Set(property.Name, (bool)attr.Default ? 1 : 0); // bool --> int need a conversion
+                    DefaultSettings.Set(property.Name, (bool)(attr.Default ?? false) ? 1 : 0); // bool --> int need a conversion
             }
         }
 
@@ -467,10 +470,10 @@ namespace Obrotro.GroupPolicy.Accessors
             if (handle == null)
                 throw new ArgumentException(string.Format("Could not open key {0}", CtxSessionKey), nameof(CtxSessionKey));
             var keyName = "{" + sessionKey.ToString().ToUpper() + "}";
-            var data = (int)handle.GetValue(keyName);
+            var data = handle.GetValue(keyName);
             handle.Close();
 
-            return data;
+            return (int)data;
         }
 
         // This is used for checking the validity of explicit session ids.
@@ -485,7 +488,7 @@ namespace Obrotro.GroupPolicy.Accessors
             // CTXSM converts session keys to GUIDs and reads them as strings because .NET can't convert the REG_BINARY value
             var data = handle.GetValue("CtxSessionKey") as string;
             handle.Close();
-            return Guid.Parse(data);
+            return data == null ? Guid.Empty : Guid.Parse(data);
         }
 
         public void RereadSettings()
@@ -582,6 +585,7 @@ namespace Obrotro.GroupPolicy.Accessors
                 if (events.Count == 0)
                 {
                     Tracer.Accessors.Info("GroupPolicy.Accessors: Nothing to monitor, shutting down update thread");
+                    _exitHandle.Close();
                     return;
                 }
 

@@ -45,7 +45,7 @@ namespace Obrotro.GroupPolicy.Accessors
             if (existing == null)
                 return value == null;
             if (value == null)
-                return true;
+                return false;
 
             var sequence = existing as IEnumerable<string>;
             if (sequence != null)
