@@ -35,17 +35,17 @@ namespace Obrotro.GroupPolicy.Accessors
         {
             //Just adopt the legacy solution for now
             Type policySettingAccessors;
-            if (typeof(Obrotro.Cds.BrokerAgent.Accessors.IVdaParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.VdaParametersAccessors))
+            if (typeof(IVdaParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(VdaParametersAccessors))
             {
-                policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.VdaParametersAccessors);
+                policySettingAccessors = typeof(VdaParametersAccessors);
             }
-            else if(typeof(Obrotro.Cds.BrokerAgent.Accessors.ISessionParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.SessionParametersAccessors))
+            else if(typeof(ISessionParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(SessionParametersAccessors))
             {
-                policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.SessionParametersAccessors);
+                policySettingAccessors = typeof(SessionParametersAccessors);
             }
-            else if(typeof(Obrotro.Cds.BrokerAgent.Accessors.IAgentParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(Obrotro.Cds.BrokerAgent.Accessors.AgentParametersAccessors))
+            else if(typeof(IAgentParametersAccessors).IsAssignableFrom(policySettings) || policySettings == typeof(AgentParametersAccessors))
             {
-                policySettingAccessors = typeof(Obrotro.Cds.BrokerAgent.Accessors.AgentParametersAccessors);
+                policySettingAccessors = typeof(AgentParametersAccessors);
             }
             else
             {
@@ -158,8 +158,7 @@ namespace Obrotro.GroupPolicy.Accessors
             IRegistryKey key = new Registry().LocalMachine.CreateSubkey(CtxSessionKey);
             if (key == null)
             {
-                string isError = String.Format("CreateSubkey error: sessionId = {0}", sessionId);
-                throw new IOException(isError);
+                throw new IOException(String.Format("CreateSubkey error: sessionId = {0}", sessionId));
             }
 
             key.SetValue(sessionKey.ToString("B"), sessionId);
@@ -220,9 +219,8 @@ namespace Obrotro.GroupPolicy.Accessors
             IRegistryKey key = new Registry().LocalMachine.CreateSubkey(keyPath);
             if (key == null)
             {
-                string isError = String.Format("CreateSubkey error: keyPath = {0}, valueName = {1}, value = {2}",
-                                               keyPath, valueName, value);
-                throw new IOException(isError);
+                throw new IOException(String.Format("CreateSubkey error: keyPath = {0}, valueName = {1}, value = {2}",
+                                                    keyPath, valueName, value));
             }
 
             try
