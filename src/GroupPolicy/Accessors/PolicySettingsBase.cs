@@ -308,7 +308,7 @@ namespace Obrotro.GroupPolicy.Accessors
         }
 
         [SecurityPermission(SecurityAction.LinkDemand, UnmanagedCode = true)]
-        protected T FindSettingWithResultTemp<T>(string name, out PolicyResult policyResult) 
+        protected T FindSettingWithResultUnchecked<T>(string name, out PolicyResult policyResult) 
         {
             if (Caching == CacheSetting.Cache && ActualSettings.ContainsKey(name))
             {
@@ -353,7 +353,7 @@ namespace Obrotro.GroupPolicy.Accessors
         [SecurityPermission(SecurityAction.LinkDemand, UnmanagedCode = true)]
         public T FindSettingWithResult<T>(string name, out PolicyResult policyResult)
         {
-            T toReturn = FindSettingWithResultTemp<T>(name, out policyResult);
+            T toReturn = FindSettingWithResultUnchecked<T>(name, out policyResult);
 
             // When an explicit session is provided check to make sure it's the
             // same session, if not the connection may have reconnected or
@@ -428,12 +428,12 @@ namespace Obrotro.GroupPolicy.Accessors
                     policyLock = new PolicyLock(_phases.ToArray());
 
                 // Pre-load settings
-                foreach (var prop in DefaultSettings.Keys)
+                foreach (string prop in DefaultSettings.Keys)
                 {
-                    var attr = _attributes[(string)prop];
+                    var attr = _attributes[prop];
                     PolicyResult ignoreResult; // don't care about the result ref from the preload, just about the settings
-                    var val = ReadFromRegistry<object>((string)prop, attr, out ignoreResult);
-                    ActualSettings.Set((string)prop, val, false);
+                    var val = ReadFromRegistry<object>(prop, attr, out ignoreResult);
+                    ActualSettings.Set(prop, val, false);
                 }
 
                 // Post Condition: ActualSettings.KeyCount == DefaultSettings.KeyCount after this
@@ -595,8 +595,7 @@ namespace Obrotro.GroupPolicy.Accessors
                 {
                     while (!_disposed)
                     {
-                        var sig = events.ToArray();
-                        var result = WaitHandle.WaitAny(sig);
+                        var result = WaitHandle.WaitAny(events.ToArray());
                         if (events[result] == _exitHandle)
                             break; // The object requested death via Dispose (_disposed = true)
 
