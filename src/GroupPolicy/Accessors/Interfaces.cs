@@ -59,11 +59,3 @@ namespace Obrotro.GroupPolicy.Accessors
         IVirtualDesktopAgentAccessors CreateVirtualDesktopAgentAccessors(LockSetting locking, CacheSetting caching);
     }
 }
-
-namespace Obrotro.GroupPolicy.Accessors.Common
-{
-}
-
-namespace Obrotro.Cds.BrokerAgent.Common
-{
-}

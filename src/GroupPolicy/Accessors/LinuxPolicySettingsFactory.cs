@@ -1,5 +1,4 @@
 using Obrotro.Cds.BrokerAgent.Accessors;
-using Obrotro.Cds.BrokerAgent.Common;
 using System;
 
 namespace Obrotro.GroupPolicy.Accessors

@@ -4,7 +4,6 @@ using System.Reflection;
 using Obrotro.Cds.BrokerAgent;
 using Obrotro.Cds.BrokerAgent.Pal.Registry;
 using Obrotro.Cds.BrokerAgent.Accessors;
-using Obrotro.Diagnostics.Tracing;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;

@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using Obrotro.Cds.BrokerAgent.Pal.Registry;
 using System.ComponentModel;
-using Obrotro.Cds.BrokerAgent.Common;
 using System.Security.Permissions;
 
 namespace Obrotro.GroupPolicy.Accessors

@@ -1,5 +1,4 @@
 using Obrotro.GroupPolicy.Accessors;
-using Obrotro.GroupPolicy.Accessors.Common;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
