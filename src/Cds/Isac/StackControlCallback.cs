@@ -30,7 +30,7 @@ namespace Obrotro.Cds.Isac
         private static validate_connection3_callback m_ValidateConnection3Callback;
         private static is_published_app_callback m_IsPublishedAppCallback;
         private static notify_session_event_callback m_NotifySessionEventCallback;
-        private static service_shutdown_callback m_SeviceShutdownCallback;
+        private static service_shutdown_callback m_ServiceShutdownCallback;
         private static notify_app_event_callback m_NotifyAppEventCallback;
         private static notify_connect_event_callback m_NotifyConnectEventCallback;
         private static notify_listener_state_change_callback m_NotifyListenerStateChangeCallback;
@@ -42,7 +42,7 @@ namespace Obrotro.Cds.Isac
             //instatiate the delegates
             m_ValidateConnection3Callback = ValidateConnection3;
             m_IsPublishedAppCallback = IsPublishedApp;
-            m_SeviceShutdownCallback = ServiceShutdown;
+            m_ServiceShutdownCallback = ServiceShutdown;
             m_NotifyAppEventCallback = NotifyAppEvent;
             m_NotifySessionEventCallback = NotifySessionEvent;
             m_NotifyConnectEventCallback = NotifyConnectEvent;
@@ -53,7 +53,7 @@ namespace Obrotro.Cds.Isac
             //register the delegates with the native code
             NativeMethods.IsacAgentServerSetValidateConnection3Callback(m_ValidateConnection3Callback);
             NativeMethods.IsacAgentServerSetIsPublishedAppCallback(m_IsPublishedAppCallback);
-            NativeMethods.IsacAgentServerSetServiceShutdownCallback(m_SeviceShutdownCallback);
+            NativeMethods.IsacAgentServerSetServiceShutdownCallback(m_ServiceShutdownCallback);
             NativeMethods.IsacAgentServerSetNotifyAppEventCallback(m_NotifyAppEventCallback);
             NativeMethods.IsacAgentServerSetNotifySessionEventCallback(m_NotifySessionEventCallback);
             NativeMethods.IsacAgentServerSetNotifyConnectEventCallback(m_NotifyConnectEventCallback);

@@ -99,7 +99,7 @@ namespace Obrotro.Cds.LegacyCbp
             return result;
         }
 
-        private static CBPTypes.DateTimeKind Convert2ProtobufDataTimeKind(DateTimeKind kind)
+        private static CBPTypes.DateTimeKind Convert2ProtobufDateTimeKind(DateTimeKind kind)
         {
             CBPTypes.DateTimeKind result = CBPTypes.DateTimeKind.Unspecified;
 
@@ -132,7 +132,7 @@ namespace Obrotro.Cds.LegacyCbp
             return new CBPTypes.DateTime()
             {
                 Ticks = time.Ticks,
-                Kind = Convert2ProtobufDataTimeKind(time.Kind)
+                Kind = Convert2ProtobufDateTimeKind(time.Kind)
             };
         }
 
@@ -144,7 +144,7 @@ namespace Obrotro.Cds.LegacyCbp
             };
         }
 
-        public static IDictionary<string, int> Convert2ProtobufMapOfStringInt(IDictionary<Guid, int> dict)
+        public static IDictionary<string, int> Convert2ProtobufMapOfGuidInt(IDictionary<Guid, int> dict)
         {
             IDictionary<string, int> result = new Dictionary<string, int>();
             if (dict == null)

@@ -168,7 +168,7 @@ namespace Obrotro.Cds.LegacyCbp
 
         public static IList<ProtocolSettings> Convert2CBPListOfProtocolSettings(IList<Obrotro.Cds.LegacyCbp.CBPTypes.ProtocolSettings> protocolSettings)
         {
-            IList<ProtocolSettings> pbProtocolSettings = new List<ProtocolSettings>();
+            IList<ProtocolSettings> result = new List<ProtocolSettings>();
             if((protocolSettings == null)|| (protocolSettings.Count == 0))
             {
                 return null;
@@ -176,9 +176,9 @@ namespace Obrotro.Cds.LegacyCbp
 
             foreach (var memberSetting in protocolSettings)
             {
-                pbProtocolSettings.Add(Convert2CBPProtocolSettings(memberSetting));
+                result.Add(Convert2CBPProtocolSettings(memberSetting));
             }
-            return pbProtocolSettings;
+            return result;
         }
 
         public static SetRequest Convert2CBPSetRequest(Obrotro.Cds.LegacyCbp.CBPTypes.SetRequest setRequest)

@@ -231,7 +231,7 @@ namespace Obrotro.Cds.LegacyCbp {
             return result;
         }
 
-        private static CBPTypes.AddressType Convert2ProotbufAddressType(AddressType type) {
+        private static CBPTypes.AddressType Convert2ProtobufAddressType(AddressType type) {
             CBPTypes.AddressType result = CBPTypes.AddressType.DottedQuad;
             switch (type) {
                 case AddressType.DottedQuad:
@@ -252,7 +252,7 @@ namespace Obrotro.Cds.LegacyCbp {
                 return new CBPTypes.Address();
             }
             return new CBPTypes.Address {
-                AddressType = Convert2ProotbufAddressType(address.AddressType),
+                AddressType = Convert2ProtobufAddressType(address.AddressType),
                 AddressValue = ProtobufCommon.Convert2ProtobufString(address.AddressValue),
                 Ports = { address.Ports }
             };

@@ -207,7 +207,7 @@ namespace Obrotro.Cds.LegacyCbp
                 return new CBPTypes.AppChangeRequest();
             }
 
-            CBPTypes.AppChangeRequest cbpTypeRequset = new CBPTypes.AppChangeRequest
+            CBPTypes.AppChangeRequest cbpTypeRequest = new CBPTypes.AppChangeRequest
             {
                 WorkerId = ProtobufCommon.Convert2ProtobufString(request.WorkerId),
                 SequenceNumber = request.SequenceNumber,
@@ -216,9 +216,9 @@ namespace Obrotro.Cds.LegacyCbp
                 AppState = ProtobufCommon.Convert2ProtobufString(request.AppState),
             };
 
-            cbpTypeRequset.Applications.Add(Convert2ProtobufMapOfStringSessionApplication(request.Applications));
+            cbpTypeRequest.Applications.Add(Convert2ProtobufMapOfStringSessionApplication(request.Applications));
 
-            return cbpTypeRequset;
+            return cbpTypeRequest;
         }
 
         /// <see cref="Protocol.Cbp.UserNotifyRequest"/>

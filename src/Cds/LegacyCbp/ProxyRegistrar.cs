@@ -304,7 +304,7 @@ namespace Obrotro.Cds.LegacyCbp
             };
             ping2Request.Load.AddRange(Convert2ProtobufListOfLoadRuleIndex(request.Load));
             ping2Request.Messages.AddRange(Convert2ProtobufListOfCommandQueueMessage(request.Messages));
-            ping2Request.SessionIdleTimes.Add(ProtobufCommon.Convert2ProtobufMapOfStringInt(request.SessionIdleTimes));
+            ping2Request.SessionIdleTimes.Add(ProtobufCommon.Convert2ProtobufMapOfGuidInt(request.SessionIdleTimes));
             return ping2Request;
         }
 

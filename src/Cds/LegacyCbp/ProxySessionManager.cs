@@ -270,17 +270,17 @@ namespace Obrotro.Cds.LegacyCbp
         static public void ProcessISessionManagerMessage(ToWorkerMessage message, Socket socket)
         {
             Log.CBP.TraceEntry("ProcessISessionManagerMessage");
-            byte[] messageToWorker = null;
+            byte[] replyBytes = null;
 
             switch (message.Method)
             {
                 case WorkerMethod.DisconnectWorker:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.Disconnect(Convert2CBPSessionList(CBPTypes.SessionList.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
 
                 case WorkerMethod.LogOff:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.LogOff(Convert2CBPSessionList(CBPTypes.SessionList.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
 
@@ -288,50 +288,50 @@ namespace Obrotro.Cds.LegacyCbp
                     SendMessageRequest sendMessageRequest = SendMessageRequest.Parser.ParseFrom(message.Data);
                     Cbp.SessionList targetSessions = Convert2CBPSessionList(sendMessageRequest.SessionList);
                     Cbp.Message userMessage = Convert2CBPMessage(sendMessageRequest.Message);
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.SendMessage(targetSessions, userMessage)).ToByteArray();
                     break;
 
                 case WorkerMethod.Reboot:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufRebootReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufRebootReply(
                         ProxySessionManager.Reboot(Convert2CBPRebootRequest(CBPTypes.RebootRequest.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
 
                 case WorkerMethod.ExecuteCommands:
                     ExecuteCommandsRequest executeCommandsRequest = ExecuteCommandsRequest.Parser.ParseFrom(message.Data);
                     Cbp.SynchronousMessageList commandMessages = Convert2CBPSynchronousMessageList(executeCommandsRequest.Messages);
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSynchronousMessageResponseList(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSynchronousMessageResponseList(
                         ProxySessionManager.ExecuteCommands(executeCommandsRequest.ServiceName, commandMessages)).ToByteArray();
                     break;
 
                 case WorkerMethod.ReRegisterNow:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufReRegisterNowReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufReRegisterNowReply(
                         ProxySessionManager.ReRegisterNow(Convert2CBPReRegisterNowRequest(CBPTypes.ReRegisterNowRequest.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
 
                 case WorkerMethod.StartRecording:
                     StartRecordingRequest startRecordingRequest = StartRecordingRequest.Parser.ParseFrom(message.Data);
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.StartRecording(
                             Convert2CBPSessionList(startRecordingRequest.SessionList),
                             startRecordingRequest.NotifyUser)).ToByteArray();
                     break;
 
                 case WorkerMethod.StopRecording:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.StopRecording(Convert2CBPSessionList(CBPTypes.SessionList.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
 
                 case WorkerMethod.GetRecordingStatus:
-                    messageToWorker = ProxySessionManager.Convert2ProtobufSessionManagerReply(
+                    replyBytes = ProxySessionManager.Convert2ProtobufSessionManagerReply(
                         ProxySessionManager.GetRecordingStatus(Convert2CBPSessionList(CBPTypes.SessionList.Parser.ParseFrom(message.Data)))).ToByteArray();
                     break;
             }
 
-            if (messageToWorker != null)
+            if (replyBytes != null)
             {
-                Log.CBP.TraceInformation("Sending {0} bytes to CBP Proxy.", messageToWorker.Length);
-                UDS.SendAll(socket, messageToWorker);
+                Log.CBP.TraceInformation("Sending {0} bytes to CBP Proxy.", replyBytes.Length);
+                UDS.SendAll(socket, replyBytes);
             }
 
             Log.CBP.TraceExit("ProcessISessionManagerMessage");
