@@ -59,13 +59,12 @@ namespace Obrotro.Cds.LegacyCbp
 
         private static PolicyDefinition Convert2CBPPolicyDefinition(CBPTypes.PolicyDefinition policyDefinition)
         {
-            PolicyDefinition out_policyDefinition;
             if (policyDefinition == null)
             {
                 return null;
             }
 
-            out_policyDefinition = new PolicyDefinition()
+            return new PolicyDefinition()
             {
                 Id = ProtobufCommon.Convert2CBPGuid(policyDefinition.Id),
                 Name = policyDefinition.Name,
@@ -73,7 +72,6 @@ namespace Obrotro.Cds.LegacyCbp
                 Scope = Convert2CBPPolicyScope(policyDefinition.Scope),
                 PolicyData = policyDefinition.PolicyData.ToByteArray()
             };
-            return out_policyDefinition;
         }
 
         public static IList<PolicyDefinition> Convert2CBPListOfPolicyDefinition(IList<CBPTypes.PolicyDefinition> policyDefinitions)
@@ -97,13 +95,12 @@ namespace Obrotro.Cds.LegacyCbp
 
         public static WorkerSettings Convert2CBPWorkerSettings(CBPTypes.WorkerSettings worker)
         {
-            WorkerSettings out_WorkerSettings;
             if (worker == null)
             {
                 return null;
             }
 
-            out_WorkerSettings = new Cbp.WorkerSettings()
+            return new Cbp.WorkerSettings()
             {
                 ProductEdition = worker.ProductEdition,
                 ProductLicenseName = worker.ProductLicenseName,
@@ -136,8 +133,6 @@ namespace Obrotro.Cds.LegacyCbp
                 EnabledFeatures = worker.EnabledFeatures,
                 LogonType = worker.LogonType,
             };
-
-            return out_WorkerSettings;
         }
         
         static XmlElement Convert2CBPProtocolSettingsSetting(Obrotro.Cds.LegacyCbp.CBPTypes.XmlElement setting)
@@ -155,15 +150,11 @@ namespace Obrotro.Cds.LegacyCbp
                 return null;
             }
 
-            ProtocolSettings pbProtocolSettings = new Cbp.ProtocolSettings()
+            return new Cbp.ProtocolSettings()
             {
                 ProtocolName = ProtobufCommon.Convert2CBPString(protocolSetting.ProtocolName),
                 Settings = null,
             };
-
-
-            return pbProtocolSettings;
-
         }
 
         public static IList<ProtocolSettings> Convert2CBPListOfProtocolSettings(IList<Obrotro.Cds.LegacyCbp.CBPTypes.ProtocolSettings> protocolSettings)
@@ -184,14 +175,12 @@ namespace Obrotro.Cds.LegacyCbp
         public static SetRequest Convert2CBPSetRequest(Obrotro.Cds.LegacyCbp.CBPTypes.SetRequest setRequest)
         {
 
-            var out_SetRequest = new SetRequest()
+            return new SetRequest()
             {
                 WorkerSettings = Convert2CBPWorkerSettings(setRequest.WorkerSettings),
                 ProtocolSettings = Convert2CBPListOfProtocolSettings(setRequest.ProtocolSettings),
                 ControllerCapabilities = setRequest.ControllerCapabilities,
             };
-
-            return out_SetRequest;
         }
 
         public static CBPTypes.SetResultMsg Convert2ProtobufSetResult(Obrotro.Cds.Protocol.Cbp.SetResult reply)
@@ -223,12 +212,10 @@ namespace Obrotro.Cds.LegacyCbp
             }
 
 
-            CBPTypes.SetResultMsg pbSetResultMsg = new CBPTypes.SetResultMsg()
+            return new CBPTypes.SetResultMsg()
             {
                 Result = result,
             };
-
-            return pbSetResultMsg;
         }
 
         public static Obrotro.Cds.Protocol.Cbp.SetResult Set(Obrotro.Cds.Protocol.Cbp.SetRequest request)

@@ -31,12 +31,10 @@ namespace Obrotro.Cds.LegacyCbp
                 return null;
             }
 
-            Cbp.QueryExpression out_query = new Cbp.QueryExpression()
+            return new Cbp.QueryExpression()
             {
                 Properties = query.Properties,
             };
-
-            return out_query;
         }
 
         public static Cbp.GetRequest Convert2CBPGetRequest(Obrotro.Cds.LegacyCbp.CBPTypes.GetRequest pbRequest)
@@ -47,7 +45,7 @@ namespace Obrotro.Cds.LegacyCbp
                 return null;
             }
 
-            Cbp.GetRequest request = new Cbp.GetRequest()
+            return new Cbp.GetRequest()
             {
                 Query = Convert2CBPQueryExpression(pbRequest.Query),
                 QueryId = ProtobufCommon.Convert2CBPString(pbRequest.QueryId),
@@ -58,7 +56,6 @@ namespace Obrotro.Cds.LegacyCbp
                 CallbackDelay = pbRequest.CallbackDelay,
                 MinimumDelayBetweenCallbacks = pbRequest.MinimumDelayBetweenCallbacks,     
             };          
-            return request;
         }
 
         public static CBPTypes.GetReply Convert2ProtobufGetReply(Cbp.GetReply reply)
@@ -68,14 +65,11 @@ namespace Obrotro.Cds.LegacyCbp
                 return new CBPTypes.GetReply();
             }
 
-            CBPTypes.GetReply pbGetReply = new CBPTypes.GetReply()
+            return new CBPTypes.GetReply()
             {
                 Timestamp = ProtobufCommon.Convert2ProtobufString(reply.Timestamp),
                 Properties = { ProtobufCommon.Convert2ProtobufListOfPairOfStringString(reply.Properties) },
             };
-
-
-            return pbGetReply;
         }
 
         public static Cbp.GetReply Get(Cbp.GetRequest request)

@@ -27,7 +27,7 @@ namespace Obrotro.Cds.LegacyCbp
                 return new NotifyRequest();
             }
 
-            NotifyRequest pbNotifyRequest = new NotifyRequest()
+            return new NotifyRequest()
             {
                 QueryId = ProtobufCommon.Convert2ProtobufString(request.QueryId),
                 ControllerData = ProtobufCommon.Convert2ProtobufString(request.ControllerData),
@@ -35,8 +35,6 @@ namespace Obrotro.Cds.LegacyCbp
                 PreviousTimeStamp = ProtobufCommon.Convert2ProtobufString(request.PreviousTimeStamp),
                 Properties = { ProtobufCommon.Convert2ProtobufListOfPairOfStringString(request.Properties) },
             };
-
-            return pbNotifyRequest;
         }
 
         public static Cbp.NotifyReply Convert2CBPNotifyReply(CBPTypes.NotifyReply reply)

@@ -25,14 +25,13 @@ namespace Obrotro.Cds.LegacyCbp
             if (pbRequest == null)
                 return null;
 
-            Cbp.SessionList request = new Cbp.SessionList()
+            return new Cbp.SessionList()
             {
                 Sessions = pbRequest.Sessions,
                 SessionKeys = ProtobufCommon.Convert2CBPArrayOfGuid(pbRequest.SessionKeys),
                 MaximumWaitTime = pbRequest.MaximumWaitTime,
                 Reason = ProtobufCommon.Convert2CBPString(pbRequest.Reason)
             };
-            return request;
         }
 
         static private Cbp.MessageStyle Convert2CBPMessageStyle(CBPTypes.MessageStyle messageStyle)
@@ -64,13 +63,12 @@ namespace Obrotro.Cds.LegacyCbp
             if (pbRequest == null)
                 return null;
 
-            Cbp.Message request = new Cbp.Message()
+            return new Cbp.Message()
             {
                 Text = ProtobufCommon.Convert2CBPString(pbRequest.Text),
                 Title = ProtobufCommon.Convert2CBPString(pbRequest.Title),
                 Style = ProxySessionManager.Convert2CBPMessageStyle(pbRequest.Style),
             };
-            return request;
         }
 
         static public Cbp.RebootRequest Convert2CBPRebootRequest(CBPTypes.RebootRequest pbRequest)
@@ -83,12 +81,11 @@ namespace Obrotro.Cds.LegacyCbp
             if (message == null)
                 return null;
 
-            var request = new Cbp.SynchronousMessage()
+            return new Cbp.SynchronousMessage()
             {
                 CommandName = ProtobufCommon.Convert2CBPString(message.CommandName),
                 GZippedMessage = message.GZippedMessage.ToByteArray()
             };
-            return request;
         }
 
         static private System.Collections.Generic.IList<Cbp.SynchronousMessage> Convert2CBPListOfSynchronousMessage(System.Collections.Generic.IList<CBPTypes.SynchronousMessage> list)
@@ -109,11 +106,10 @@ namespace Obrotro.Cds.LegacyCbp
             if (pbRequest == null)
                 return null;
 
-            Cbp.SynchronousMessageList request = new Cbp.SynchronousMessageList()
+            return new Cbp.SynchronousMessageList()
             {
                 MessageList = ProxySessionManager.Convert2CBPListOfSynchronousMessage(pbRequest.MessageList)
             };
-            return request;
         }
 
         static public Cbp.ReRegisterNowRequest Convert2CBPReRegisterNowRequest(CBPTypes.ReRegisterNowRequest pbRequest)
@@ -144,11 +140,10 @@ namespace Obrotro.Cds.LegacyCbp
             if (reply == null)
                 return new CBPTypes.RebootReply();
 
-            CBPTypes.RebootReply response = new CBPTypes.RebootReply()
+            return new CBPTypes.RebootReply()
             {
                 Success = reply.Success
             };
-            return response;
         }
 
         static private CBPTypes.SuccessStatus Convert2ProtobufSuccessStatus(Cbp.SuccessStatus status)
@@ -176,13 +171,12 @@ namespace Obrotro.Cds.LegacyCbp
             if (synchronousMessageResponse == null)
                 return new CBPTypes.SynchronousMessageResponse();
 
-            var response = new CBPTypes.SynchronousMessageResponse()
+            return new CBPTypes.SynchronousMessageResponse()
             {
                 Status = ProxySessionManager.Convert2ProtobufSuccessStatus(synchronousMessageResponse.Status),
                 ErrorMessage = synchronousMessageResponse.ErrorMessage,
                 GZippedMessage = ProtobufCommon.CopyToProtobufByteString(synchronousMessageResponse.GZippedMessage)
             };
-            return response;
         }
 
         static private System.Collections.Generic.IList<CBPTypes.SynchronousMessageResponse> Convert2ProtobufListOfSynchronousMessageResponse(System.Collections.Generic.IList<Cbp.SynchronousMessageResponse> list)
@@ -203,11 +197,10 @@ namespace Obrotro.Cds.LegacyCbp
             if (reply == null)
                 return new CBPTypes.SynchronousMessageResponseList();
 
-            CBPTypes.SynchronousMessageResponseList response = new CBPTypes.SynchronousMessageResponseList()
+            return new CBPTypes.SynchronousMessageResponseList()
             {
                 ResponseList = { ProxySessionManager.Convert2ProtobufListOfSynchronousMessageResponse(reply.ResponseList) }
             };
-            return response;
         }
 
         static public CBPTypes.ReRegisterNowReply Convert2ProtobufReRegisterNowReply(Obrotro.Cds.Protocol.Cbp.ReRegisterNowReply reply)
@@ -215,11 +208,10 @@ namespace Obrotro.Cds.LegacyCbp
             if (reply == null)
                 return new CBPTypes.ReRegisterNowReply();
 
-            CBPTypes.ReRegisterNowReply response = new CBPTypes.ReRegisterNowReply()
+            return new CBPTypes.ReRegisterNowReply()
             {
                 Success = reply.Success
             };
-            return response;
         }
 
         static public Cbp.Reply Disconnect(Cbp.SessionList sessions)
