@@ -354,7 +354,7 @@ namespace Obrotro.Cds.LegacyCbp {
                     break;
             }
             if (replyBytes != null) {
-                BrokerAgent.Log.CBP.TraceInformation("Sending {0} bytes to CBP Proxy.", new object[] { replyBytes.Length });
+                BrokerAgent.Log.CBP.TraceInformation("Sending {0} bytes to CBP Proxy.", replyBytes.Length);
                 UDS.SendAll(socket, replyBytes);
             }
             BrokerAgent.Log.CBP.TraceExit("ProcessILaunchMessage");

@@ -283,7 +283,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.LogonRequest cbpRequest = Convert2ProtobufLogonRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.Logon, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.Logon, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -312,7 +312,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.LogonCompleteRequest cbpRequest = Convert2ProtobufLogonCompleteRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.LogonComplete, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.LogonComplete, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -341,7 +341,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.DisconnectRequest cbpRequest = Convert2ProtobufDisconnectRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.DisconnectController, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.DisconnectController, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -375,7 +375,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.ReconnectRequest cbpRequest = Convert2ProtobufReconnectRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.Reconnect, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.Reconnect, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -409,7 +409,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.PreLogoffRequest cbpRequest = Convert2ProtobufPreLogoffRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.PreLogoff, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.PreLogoff, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -443,7 +443,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.TerminatedRequest cbpRequest = Convert2ProtobufTerminatedRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.Terminated, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.Terminated, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -477,7 +477,7 @@ namespace Obrotro.Cds.LegacyCbp
             CBPTypes.AppChangeRequest cbpRequest = Convert2ProtobufAppChangeRequest(request);
             cbpRequest.Services.Add(ProxyRegistrar.Convert2ProtobufListOfServiceReference(m_ServiceReferences));
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.AppChange, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.AppChange, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -508,7 +508,7 @@ namespace Obrotro.Cds.LegacyCbp
             cbpRequest.TicketCache = m_TicketCache;
             cbpRequest.Uid = m_Uid;
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.UserNotify, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.UserNotify, cbpRequest.ToByteString()));
 
             if (reply == null)
             {
@@ -539,7 +539,7 @@ namespace Obrotro.Cds.LegacyCbp
             cbpRequest.TicketCache = m_TicketCache;
             cbpRequest.Uid = m_Uid;
 
-            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(Obrotro.Cds.LegacyCbp.CBPTypes.ControllerInterface.InotifyBroker, Obrotro.Cds.LegacyCbp.CBPTypes.ControllerMethod.UserNotify2, MessageExtensions.ToByteString(cbpRequest)));
+            ProtobufCommon.ProtobufMessage reply = UDS.SendtoBroker(ProtobufCbp.BuildWorkerMessage(CBPTypes.ControllerInterface.InotifyBroker, CBPTypes.ControllerMethod.UserNotify2, cbpRequest.ToByteString()));
 
             if (reply == null)
             {

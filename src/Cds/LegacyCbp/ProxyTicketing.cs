@@ -299,7 +299,7 @@ namespace Obrotro.Cds.LegacyCbp
                 DisplayName = ProtobufCommon.Convert2CBPString(info.DisplayName),
                 AudioRequired = info.AudioRequired,
                 Encryption = info.Encryption,
-                WaitForPrinterCreation = (info.WaitForPrinterCreation),
+                WaitForPrinterCreation = info.WaitForPrinterCreation,
 
                 CommandLineExecutable = ProtobufCommon.Convert2CBPString(info.CommandLineExecutable),
                 CommandLineArguments = ProtobufCommon.Convert2CBPString(info.CommandLineArguments),
@@ -341,7 +341,7 @@ namespace Obrotro.Cds.LegacyCbp
                 DisplayName = ProtobufCommon.Convert2CBPString(appDetails.DisplayName),
                 AudioRequired = appDetails.AudioRequired,
                 Encryption = appDetails.Encryption,
-                WaitForPrinterCreation = (appDetails.WaitForPrinterCreation),
+                WaitForPrinterCreation = appDetails.WaitForPrinterCreation,
 
                 CommandLineExecutable = ProtobufCommon.Convert2CBPString(appDetails.CommandLineExecutable),
                 CommandLineArguments = ProtobufCommon.Convert2CBPString(appDetails.CommandLineArguments),
