@@ -2,7 +2,6 @@ using Obrotro.Cds.BrokerAgent;
 using Obrotro.Cds.BrokerAgent.Log;
 using Obrotro.Cds.Isac;
 using Obrotro.Cds.LegacyCbp;
-using Obrotro.Diagnostics.Tracing;
 using Obrotro.Log;
 using Obrotro.ServiceMonitoring;
 using System;

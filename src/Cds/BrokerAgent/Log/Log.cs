@@ -65,7 +65,3 @@ namespace Obrotro.Cds.BrokerAgent
         }
     }
 }
-
-namespace Obrotro.Diagnostics.Tracing
-{
-}
