@@ -60,7 +60,7 @@ namespace Obrotro.Cds.BrokerAgent
                                                    new CounterCreationDataCollectionFactory(),
                                                    new PerformanceCounterFactory(),
                                                    new PerformanceCounterCategoryFactory());
-            if (!PerformanceCounterCategory.GetInstance().Exists("ObrotroBrokerAgent"))
+            if (!PerformanceCounterCategory.GetInstance().Exists(MonitorManager.CategoryName))
             {
                 MonitorManager.AddPerformanceCounterCategories();
             }
@@ -92,22 +92,22 @@ namespace Obrotro.Cds.BrokerAgent
             {
                 case ServiceId.LaunchService:
                     ProxyLaunch.ManagerType = typeof(LaunchManager);
-                    AddServcie(hostAddress, "ILaunch");
+                    AddService(hostAddress, "ILaunch");
                     break;
                 case ServiceId.ConfigurationService:
                     ProxyConfiguration.ManagerType = typeof(ConfigurationManagerService);
-                    AddServcie(hostAddress, "IConfiguration");
+                    AddService(hostAddress, "IConfiguration");
                     break;
                 case ServiceId.SessionManagerService:
                     ProxySessionManager.ManagerType = typeof(SessionManager);
-                    AddServcie(hostAddress, "ISessionManager");
+                    AddService(hostAddress, "ISessionManager");
                     break;
                 case ServiceId.QueryAgentV1Service:
                     ProxyDynamicDataQuery.ManagerType = typeof(QueryManagerCBPv1);
                     break;
                 case ServiceId.QueryAgentV15Service:
                     ProxyQueryAgent.ManagerType = typeof(QueryManagerCBPv1_5);
-                    AddServcie(hostAddress, "IQueryAgent");
+                    AddService(hostAddress, "IQueryAgent");
                     break;
                 case ServiceId.MonitorService:
                     break;
@@ -119,9 +119,9 @@ namespace Obrotro.Cds.BrokerAgent
             }
         }
 
-        private void AddServcie(string hostAddress, string interfaceName)
+        private void AddService(string hostAddress, string interfaceName)
         {
-            ServiceReference sdkEndpointReference = new ServiceReference();
+            ServiceReference serviceReference = new ServiceReference();
             List<EndpointReference> listEndpoints = new List<EndpointReference>();
 
             //create a dynamic endpoint for each service (monitor, launch, etc.)
@@ -132,9 +132,9 @@ namespace Obrotro.Cds.BrokerAgent
             endpoint.Contract = $"Obrotro.Cds.Protocol.Worker.{interfaceName}";
             listEndpoints.Add(endpoint);
 
-            sdkEndpointReference.Endpoints = listEndpoints;
+            serviceReference.Endpoints = listEndpoints;
 
-            m_BrokerAgent.AddService(sdkEndpointReference);
+            m_BrokerAgent.AddService(serviceReference);
         }
     }
 }
