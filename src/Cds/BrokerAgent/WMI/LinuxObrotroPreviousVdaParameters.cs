@@ -31,7 +31,7 @@ namespace Obrotro.Cds.BrokerAgent.WMI
         private string agentOperationMode;
         private string brokeredSessionMode;
         private string registeredDdcFqdn;
-        private bool imageOutOfData;
+        private bool imageOutOfDate;
         private string siteDiscoveryMethod;
         private string definedFeatures;
         private string enabledFeatures;
@@ -234,8 +234,8 @@ namespace Obrotro.Cds.BrokerAgent.WMI
 
         public bool PreviousImageOutOfDate
         {
-            get { return imageOutOfData; }
-            set { imageOutOfData = value; }
+            get { return imageOutOfDate; }
+            set { imageOutOfDate = value; }
         }
 
 
