@@ -35,16 +35,16 @@ namespace Obrotro.Cds.LegacyCbp
             }
         }
 
-        public static ToControllerMessage BuildWorkerMessage(ControllerInterface workerInterface,
-            ControllerMethod workerMethod,
+        public static ToControllerMessage BuildWorkerMessage(ControllerInterface controllerInterface,
+            ControllerMethod controllerMethod,
             ByteString data)
         {
-            CBP.TraceInformation("ProtobufCbp.BuildWorkerMessage: Build message interface: {0}, method: {1}, send to Broker.", workerInterface.ToString(), workerMethod.ToString());
+            CBP.TraceInformation("ProtobufCbp.BuildWorkerMessage: Build message interface: {0}, method: {1}, send to Broker.", controllerInterface.ToString(), controllerMethod.ToString());
 
             return new ToControllerMessage()
             {
-                Interface = workerInterface,
-                Method = workerMethod,
+                Interface = controllerInterface,
+                Method = controllerMethod,
                 Data = data
             };
         }
